@@ -1,0 +1,14 @@
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Ajax;
+using DAL;   
+
+
+
+    public partial class AccExpendituresReport : System.Web.UI.Page
+    {
+        NsCAPDAL.CAPStoresDAL sdal = new NsCAPDAL.CAPStoresDAL();
+        
+        
+    }
