@@ -1,0 +1,12 @@
+using System.Data;
+
+namespace NsCAPDAL
+{
+    public class CAPAdminDAL : CAPDAL
+    {
+        public DataTable GetBanks()
+        {
+            return GetTable("select bankid, bankname from tblbanks order by bankname");
+        }
+    }
+}
