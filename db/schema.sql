@@ -20,3 +20,40 @@ create table tblEmployees (
     employeecode varchar(20) not null unique,
     employeename varchar(100) not null
 );
+
+create table tblDepartments (
+    departmentid serial primary key,
+    departmentname varchar(100) not null
+);
+
+create table tblFines (
+    fineid serial primary key,
+    finetype varchar(100) not null
+);
+
+-- Students and their classes belong to other parts of the college system.
+create table tblCourses (
+    courseid serial primary key,
+    coursename varchar(50) not null
+);
+
+create table tblBranches (
+    branchid serial primary key,
+    courseid int not null references tblCourses,
+    branchname varchar(100) not null
+);
+
+create table tblSemesters (
+    semesterid serial primary key,
+    semestername varchar(20) not null
+);
+
+create table tblStudents (
+    studentid serial primary key,
+    rollno varchar(20) not null unique,
+    studentname varchar(100) not null,
+    courseid int not null references tblCourses,
+    branchid int not null references tblBranches,
+    semesterid int not null references tblSemesters,
+    section int not null default 1
+);

@@ -1,8 +1,11 @@
 #!/usr/bin/env bash
 # Installs what is missing, starts PostgreSQL, creates and loads the database when it is new
 # (CAP_FRESH_DB=1 loads it afresh), builds, and serves the site on http://127.0.0.1:8080/ until stopped.
+# CAP_PORT and CAP_DB set another port and database (web.config names the database).
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
+port=${CAP_PORT:-8080}
+db=${CAP_DB:-cap}
 run="$root/.run"
 mkdir -p "$run"
 
@@ -33,12 +36,12 @@ if [ -z "$(pgsql -c "select 1 from pg_roles where rolname = 'cap'")" ]; then
     pgsql -c "create role cap login password 'cap'"
 fi
 if [ "${CAP_FRESH_DB:-0}" = 1 ]; then
-    pgsql -c "drop database if exists cap"
+    pgsql -c "drop database if exists $db with (force)"
 fi
-if [ -z "$(pgsql -c "select 1 from pg_database where datname = 'cap'")" ]; then
-    pgsql -c "create database cap owner cap"
+if [ -z "$(pgsql -c "select 1 from pg_database where datname = '$db'")" ]; then
+    pgsql -c "create database $db owner cap"
     for f in schema seed; do
-        PGPASSWORD=cap psql -q -h 127.0.0.1 -U cap -d cap -v ON_ERROR_STOP=1 -f "$root/db/$f.sql"
+        PGPASSWORD=cap psql -q -h 127.0.0.1 -U cap -d "$db" -v ON_ERROR_STOP=1 -f "$root/db/$f.sql"
     done
 fi
 
@@ -57,11 +60,11 @@ http {
     fastcgi_temp_path $run/fastcgi;
     proxy_temp_path $run/proxy;
     server {
-        listen 127.0.0.1:8080;
+        listen 127.0.0.1:$port;
         root $root/src;
         index Login.aspx;
         location / {
-            fastcgi_pass 127.0.0.1:9000;
+            fastcgi_pass 127.0.0.1:$((port + 1000));
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
@@ -77,9 +80,9 @@ stop() {
     [ "$started_pg" = 1 ] && pg_ctlcluster "$pgver" "$pgname" stop || true
 }
 trap stop EXIT INT TERM
-fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 /printlog=False > "$run/mono.log" 2>&1 &
+fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:$((port + 1000)) /printlog=False > "$run/mono.log" 2>&1 &
 pids+=($!)
 /usr/sbin/nginx -c "$run/nginx.conf" -p "$run" &
 pids+=($!)
-echo "Serving http://127.0.0.1:8080/ (sign in at /Login.aspx); Ctrl+C stops."
+echo "Serving http://127.0.0.1:$port/ (sign in at /Login.aspx); Ctrl+C stops."
 wait -n "${pids[@]}"

@@ -3,6 +3,7 @@
 # then stops what it started.
 set -uo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
+export CAP_URL="http://127.0.0.1:${CAP_PORT:-8080}/"
 mkdir -p "$root/.run"
 CAP_FRESH_DB=1 "$root/scripts/start.sh" > "$root/.run/start.log" 2>&1 &
 server=$!
@@ -12,7 +13,7 @@ for i in $(seq 1 600); do
         echo "the site did not start"
         exit 1
     fi
-    curl -sf -o /dev/null -m 60 http://127.0.0.1:8080/Login.aspx && break
+    curl -sf -o /dev/null -m 60 "${CAP_URL}Login.aspx" && break
     sleep 1
 done
 dotnet test "$root/tests"

@@ -9,7 +9,8 @@ using Npgsql;
 public class Site
 {
     public static readonly string BaseUrl = Environment.GetEnvironmentVariable("CAP_URL") ?? "http://127.0.0.1:8080/";
-    const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=cap;Username=cap;Password=cap";
+    static readonly string ConnectionString = "Host=127.0.0.1;Port=5432;Username=cap;Password=cap;Database="
+        + (Environment.GetEnvironmentVariable("CAP_DB") ?? "cap");
 
     readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })
     {

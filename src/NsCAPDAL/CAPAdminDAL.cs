@@ -2,7 +2,7 @@ using System.Data;
 
 namespace NsCAPDAL
 {
-    public class CAPAdminDAL : CAPDAL
+    public partial class CAPAdminDAL : CAPDAL
     {
         public DataTable GetBanks()
         {

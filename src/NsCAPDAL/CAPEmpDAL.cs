@@ -2,7 +2,7 @@ using System.Data;
 
 namespace NsCAPDAL
 {
-    public class CAPEmpDAL : CAPDAL
+    public partial class CAPEmpDAL : CAPDAL
     {
         /// <summary>The college's bank accounts; the current balance is the opening balance plus
         /// what the account's transactions add or take.</summary>
