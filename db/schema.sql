@@ -57,3 +57,96 @@ create table tblStudents (
     semesterid int not null references tblSemesters,
     section int not null default 1
 );
+
+-- Vouchers: receipts, expenditures, the cheques and DDs that receipts take in, journal entries.
+-- Who entered a row and when; who changed it last, when and why; who deleted it, when and why.
+-- Deleted rows stay, marked by deleteddate; the views tblAccReceipts and tblAccExpenditures hold
+-- the rows not deleted, and every list and total reads them.
+
+-- One row per head of a receipt; a receipt is one receipt number over its rows.
+create table tblAccReceiptsAll (
+    slno serial primary key,
+    receiptno varchar(30) not null,            -- its group's prefix and running number
+    groupid int,                               -- tblRevenueHeadGroup
+    revenueid int not null references tblRevenueHeads,
+    amount numeric(12,2) not null,
+    recdate date not null,
+    paymentmethod varchar(2) not null,         -- CA cash, CH cheque, DD demand draft
+    bankid int references tblBanks,            -- the bank of the cheque or DD
+    branch varchar(100),
+    ddorchequeno varchar(30),
+    ddorchequedate date,
+    narration varchar(500),
+    receivedby char(1) not null,               -- S a student, O anyone else
+    receivedfrom varchar(100) not null,        -- the student's roll number, or the payer's name
+    studentid int references tblStudents,
+    refno varchar(30) not null,                -- source letter (A: this table) and the student id, 0 for none
+    insertedby int,
+    inserteddate timestamp not null,
+    updatedby int,
+    updateddate timestamp,
+    updatereason varchar(500),
+    deletedby int,
+    deleteddate timestamp,
+    deletereason varchar(500)
+);
+create index on tblAccReceiptsAll(recdate);
+create index on tblAccReceiptsAll(receiptno);
+create view tblAccReceipts as select * from tblAccReceiptsAll where deleteddate is null;
+
+-- A cheque or DD a receipt took in (one per receipt, its total), until deposited in an account.
+create table tblAccReceivedCheques (
+    sno serial primary key,
+    receiptno varchar(30) not null,
+    receiptdate date not null,
+    paymentmethod varchar(2) not null,         -- CH or DD
+    ddno varchar(30),
+    dddate date,
+    bankid int references tblBanks,
+    branch varchar(100),
+    amount numeric(12,2) not null,
+    receivedfrom varchar(100) not null,
+    depositedon date,
+    depositedaccno varchar(30),
+    depositedby int,
+    encashed int not null default 0            -- 1 once deposited
+);
+
+-- Payments: expenditure vouchers, and whatever else pays money out.
+create table tblAccExpendituresAll (
+    slno serial primary key,                   -- the voucher number
+    expenditureid int references tblRevenueHeads,
+    amount numeric(12,2) not null,
+    expdate date not null,
+    paymentmethod varchar(2) not null,         -- CA cash, CH cheque, DD demand draft
+    accno varchar(30),                         -- the college account paid from; null for cash
+    bankid int references tblBanks,            -- that account's bank
+    branch varchar(100),
+    ddorchequeno varchar(30),
+    ddorchequedate date,
+    narration varchar(500),
+    paidto varchar(100) not null,
+    encashed boolean not null default false,   -- a cheque issued, once encashed
+    refno varchar(30) not null,                -- type letter and id: E and slno for a voucher
+    insertedby int,
+    inserteddate timestamp not null,
+    updatedby int,
+    updateddate timestamp,
+    updatereason varchar(500),
+    deletedby int,
+    deleteddate timestamp,
+    deletereason varchar(500)
+);
+create index on tblAccExpendituresAll(expdate);
+create view tblAccExpenditures as select * from tblAccExpendituresAll where deleteddate is null;
+
+-- Journal entries.
+create table tblAccountTransactions (
+    transid serial primary key,
+    transtype char(1) not null,                -- D debit, C credit
+    transname varchar(100) not null,
+    transdate date not null,
+    amount numeric(12,2) not null,
+    narration varchar(500),
+    inserteddate timestamp not null
+);

@@ -23,8 +23,8 @@ public partial class Accounts_Expenditures : System.Web.UI.Page
             ddlExpHead.DataSource = dt;
             ddlExpHead.DataBind();
 
-            drpBank.DataTextField = "AccNo";
-            drpBank.DataValueField = "BankName";
+            drpBank.DataTextField = "BankName";
+            drpBank.DataValueField = "AccNo";
             DataTable dttt = sdal.GetCollegeBanks();
             drpBank.DataSource = dttt;
             drpBank.DataBind();

@@ -15,7 +15,7 @@ using System.Data.OleDb;
 using Ajax;
 using AmountInWords;
 
-public class Accounts_Receipts : System.Web.UI.Page
+public partial class Accounts_Receipts : System.Web.UI.Page
 {
     protected HtmlSelect drpBank;
 
@@ -74,9 +74,9 @@ public class Accounts_Receipts : System.Web.UI.Page
         msg = sdal.InsertAccReceiptDetails(RevenueId, Amount, DateTime.Parse(DOP), PayMethod, BankId, DDNo, Branch, DDDate == "" ? General.ConvertUTCTimeToIndianTime() : DateTime.Parse(DDDate), Narration, ReceivedFrom,out RCODE, out studname, out paydate, out ord,out roll, empId,strRevenueId,strAmount,groupId,char.Parse(receivedby));
         if (msg == "")
         {
-            if (paydate == "")
+            if (studname == "")
             {
-                paydate = ReceivedFrom;
+                studname = ReceivedFrom;
             }
             General g = new General();
             strReport.Append("<center><div id='tblReport' style='background-color:White;display:none'>");
