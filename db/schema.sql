@@ -57,3 +57,11 @@ create table tblStudents (
     semesterid int not null references tblSemesters,
     section int not null default 1
 );
+
+-- fines and budget
+create table tblBudgetAmounts (
+    departmentid int not null references tblDepartments,
+    budyear varchar(4) not null,
+    amount numeric(14,2) not null default 0,
+    primary key (departmentid, budyear)
+);

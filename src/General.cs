@@ -11,4 +11,10 @@ public class General
             return "";
         return DateTime.ParseExact(date, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
     }
+
+    /// <summary>The time in India now (UTC + 5:30).</summary>
+    public static DateTime ConvertUTCTimeToIndianTime()
+    {
+        return DateTime.UtcNow.AddHours(5).AddMinutes(30);
+    }
 }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeFile="budgetamountsmaster.aspx.cs" Inherits="Accounts_budgetamountsmaster" Title="Untitled Page" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeBehind="budgetamountsmaster.aspx.cs" Inherits="Accounts_budgetamountsmaster" Title="Untitled Page" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
 <script type="text/javascript" src="../Accounts/budgetamountsmaster.js"></script>
     <table  width="100%" align="center" class="ContentTable" cellspacing="2">

@@ -100,6 +100,6 @@ public partial class Accounts_budgetamountsmaster : System.Web.UI.Page
         }
 
         CAPStoresDAL objBudget = new CAPStoresDAL();
-        return objBudget.SaveBudgetDetails(General.ConvertUTCTimeToIndianTime().Year.ToString(), dt);
+        return objBudget.SaveBudgetDetails(year, dt);
     }
 }

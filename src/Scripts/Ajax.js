@@ -8,3 +8,14 @@ function validate(e) {
     e.preventDefault ? e.preventDefault() : (e.returnValue = false);
     return false;
 }
+
+// onfocus of a box: selects its text, so that typing replaces it.
+function selectContent(input) {
+    input.select();
+}
+
+// onblur of an amount box: an emptied box becomes 0.
+function validateEmpty(input) {
+    if (input.value.trim() == "")
+        input.value = "0";
+}

@@ -1,0 +1,4 @@
+public partial class Accounts_budgetamountsmaster
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlYear;
+}
