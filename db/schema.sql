@@ -57,3 +57,40 @@ create table tblStudents (
     semesterid int not null references tblSemesters,
     section int not null default 1
 );
+
+-- Heads
+-- Every head: revenue (R), expenditure (E) or both (B). mode U: made by a user, may be deleted;
+-- any other mode (S): a head the system needs. parentid: the head's main head.
+create table tblRevenueHeads (
+    revenueid serial primary key,
+    revenuename varchar(100) not null,
+    headtype char(1) not null check (headtype in ('R', 'E', 'B')),
+    bankaccountno varchar(30) references tblBankAccounts on update cascade on delete set null,
+    displayorder int not null default 0,
+    mode char(1) not null default 'U',
+    parentid int references tblRevenueHeads on delete set null
+);
+
+create function revenuehead_nodelete() returns trigger language plpgsql as $$
+begin
+    if old.mode <> 'U' then
+        raise exception 'The head % is needed by the system and cannot be deleted', old.revenuename;
+    end if;
+    return old;
+end $$;
+
+create trigger revenuehead_nodelete before delete on tblRevenueHeads
+    for each row execute function revenuehead_nodelete();
+
+-- Receipt number series: a group's heads share its prefix; receiptno is the number its next receipt takes.
+create table tblRevenueHeadGroup (
+    groupid int primary key,
+    prefix varchar(10) not null default '',
+    receiptno int not null default 1
+);
+
+-- A head is in one group at most.
+create table tblRevenueHeadGroupDetails (
+    groupid int not null references tblRevenueHeadGroup on delete cascade,
+    revenueid int not null unique references tblRevenueHeads on delete cascade
+);

@@ -19,3 +19,19 @@ insert into tblStudents(rollno, studentname, courseid, branchid, semesterid, sec
     ('21CS002', 'Bhavani Devi', 1, 1, 5, 1),
     ('21CS003', 'Chandra Sekhar', 1, 1, 5, 1),
     ('21EC001', 'Divya Rani', 1, 2, 5, 1);
+
+-- Heads
+insert into tblRevenueHeads(revenueid, revenuename, headtype, displayorder, mode) values
+    (1, 'Exam Fee', 'R', 1, 'S'),
+    (2, 'Attendance Fine', 'R', 2, 'S'),
+    (3, 'Fee Refund', 'E', 3, 'S'),
+    (4, 'Tuition Fee', 'R', 4, 'U'),
+    (5, 'Library Fee', 'R', 5, 'U'),
+    (6, 'Transport Fee', 'R', 6, 'U'),
+    (7, 'Salaries', 'E', 7, 'U'),
+    (8, 'Electricity', 'E', 8, 'U'),
+    (9, 'Bank Charges', 'B', 9, 'U');
+select setval('tblrevenueheads_revenueid_seq', 9);
+
+insert into tblRevenueHeadGroup(groupid, prefix, receiptno) values (1, 'TF', 1), (2, 'TR', 1);
+insert into tblRevenueHeadGroupDetails(groupid, revenueid) values (1, 4), (1, 5), (2, 6);

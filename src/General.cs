@@ -11,4 +11,10 @@ public class General
             return "";
         return DateTime.ParseExact(date, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
     }
+
+    /// <summary>Each word with a capital first letter and the rest small: "tuition FEE" -> "Tuition Fee".</summary>
+    public static string ToProperCase(string text)
+    {
+        return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(text.ToLower());
+    }
 }

@@ -62,7 +62,7 @@ public partial class Accounts_maprevenuehead : System.Web.UI.Page, System.Web.Se
         // this step, heads the user unticked would keep the old ParentId. Both statements go to
         // the DAL as one batch.
         q1.Append("Update tblRevenueHeads Set ParentId=Null Where ParentId=" + primaryId);
-        q1.Append(" Update tblRevenueHeads Set ParentId=" + primaryId + " Where RevenueId In(" + childIds.ToString() + ")");
+        q1.Append("; Update tblRevenueHeads Set ParentId=" + primaryId + " Where RevenueId In(" + childIds.ToString() + ")");
         
         objStores = new CAPStoresDAL();
         string result = objStores.MapRevenueHeads(q1.ToString());

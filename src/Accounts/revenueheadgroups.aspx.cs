@@ -123,11 +123,11 @@ public partial class Accounts_revenueheadgroups : System.Web.UI.Page, System.Web
         {
             // Single quotes in the prefix are doubled so the string literal stays closed. A null
             // prefix is stored as empty.
-            sbCached.Append(" insert into tblRevenueHeadGroup values(" + groupId + ",'" + (prefix ?? string.Empty).Replace("'", "''") + "'," + receiptNo + ")");
+            sbCached.Append("; insert into tblRevenueHeadGroup values(" + groupId + ",'" + (prefix ?? string.Empty).Replace("'", "''") + "'," + receiptNo + ")");
 
             for (int i = 1; i < arrRevenueId.Length; i++)
             {
-                sbCached.Append(" insert into tblRevenueHeadGroupDetails values(" + groupId + "," + arrRevenueId[i] + ")");
+                sbCached.Append("; insert into tblRevenueHeadGroupDetails values(" + groupId + "," + arrRevenueId[i] + ")");
             }
         }
 
