@@ -17,4 +17,10 @@ public class General
     {
         return DateTime.UtcNow.AddHours(5).AddMinutes(30);
     }
+
+    /// <summary>Each word with a capital first letter and the rest small: "tuition FEE" -> "Tuition Fee".</summary>
+    public static string ToProperCase(string text)
+    {
+        return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(text.ToLower());
+    }
 }
