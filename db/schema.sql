@@ -57,3 +57,74 @@ create table tblStudents (
     semesterid int not null references tblSemesters,
     section int not null default 1
 );
+
+-- Student fees: exam fees, attendance fines, their receipts
+-- Exam registrations belong to the examinations part of the college system: one row per semester
+-- exam a student registered for, unpaid while receiptno is NULL.
+create table tblExamFeeReceipts (
+    receiptno serial primary key,
+    studentid int not null references tblStudents,
+    dop date not null,
+    amount numeric(12,2) not null,
+    enteredby int not null references tblEmployees,
+    entereddate timestamp not null
+);
+
+create table tblExamRegistrations (
+    regid serial primary key,
+    studentid int not null references tblStudents,
+    semesterid int not null references tblSemesters,
+    dor date not null,
+    regamount numeric(12,2) not null default 0,
+    fine numeric(12,2) not null default 0,
+    receiptno int references tblExamFeeReceipts
+);
+
+-- The timetable of a course: breaktime is the minutes of break after the period (0: none).
+create table tblPeriods (
+    courseid int not null references tblCourses,
+    period smallint not null,
+    fromtime time not null,
+    totime time not null,
+    breaktime smallint not null default 0,
+    primary key (courseid, period)
+);
+
+-- Attendance belongs to another part of the system: one row per period a student was absent.
+create table tblAttendance (
+    studentid int not null references tblStudents,
+    doa date not null,
+    periodno smallint not null,
+    primary key (studentid, doa, periodno)
+);
+
+-- Attendance fine of a course: per day of absence (half of it, rounded up, per half day), the
+-- day of the next month the fines fall due (0: none) and the late fine per day after that.
+create table tblAttendanceFineSettings (
+    courseid int primary key references tblCourses,
+    amountperday numeric(10,2) not null,
+    dueday smallint not null default 0,
+    latefine smallint not null default 0
+);
+
+create table tblFineReceipts (
+    receiptno serial primary key,
+    studentid int not null references tblStudents,
+    dop date not null,
+    amount numeric(12,2) not null,
+    enteredby int not null references tblEmployees,
+    entereddate timestamp not null
+);
+
+-- A student's fine for a month, unpaid while dop is NULL.
+create table tblStudentFines (
+    slno serial primary key,
+    studentid int not null references tblStudents,
+    fineid int not null references tblFines,
+    monthnyear varchar(20) not null,
+    amount numeric(12,2) not null,
+    duedate date,
+    dop date,
+    latefine numeric(12,2) not null default 0,
+    receiptno int references tblFineReceipts
+);

@@ -19,3 +19,25 @@ insert into tblStudents(rollno, studentname, courseid, branchid, semesterid, sec
     ('21CS002', 'Bhavani Devi', 1, 1, 5, 1),
     ('21CS003', 'Chandra Sekhar', 1, 1, 5, 1),
     ('21EC001', 'Divya Rani', 1, 2, 5, 1);
+
+-- Student fees: exam fee dues, the timetable and November 2026's absences
+insert into tblExamRegistrations(studentid, semesterid, dor, regamount, fine) values
+    (1, 5, '2026-10-20', 800, 0),
+    (2, 4, '2026-04-15', 600, 100),
+    (2, 5, '2026-10-20', 800, 0);
+
+insert into tblPeriods(courseid, period, fromtime, totime, breaktime) values
+    (1, 1, '09:00', '09:50', 0), (1, 2, '09:50', '10:40', 10), (1, 3, '10:50', '11:40', 0),
+    (1, 4, '11:40', '12:30', 40), (1, 5, '13:10', '14:00', 0), (1, 6, '14:00', '14:50', 0),
+    (1, 7, '14:50', '15:40', 0);
+
+insert into tblAttendanceFineSettings(courseid, amountperday, dueday, latefine) values (1, 100, 10, 2);
+
+-- 21CS001: a full day and a first half; 21CS002: a second half; 21EC001: two full days;
+-- a single period missed counts nothing.
+insert into tblAttendance(studentid, doa, periodno)
+select 1, date '2026-11-02', p from generate_series(1, 7) p
+union all select 1, date '2026-11-03', p from generate_series(1, 4) p
+union all select 1, date '2026-11-04', 6
+union all select 2, date '2026-11-05', p from generate_series(5, 7) p
+union all select 4, d, p from generate_series(1, 7) p, unnest(array[date '2026-11-02', date '2026-11-09']) d;

@@ -11,4 +11,47 @@ public class General
             return "";
         return DateTime.ParseExact(date, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
     }
+
+    public static DateTime ConvertUTCTimeToIndianTime() { return DateTime.UtcNow.AddHours(5).AddMinutes(30); }
+
+    /// <summary>A report's heading.</summary>
+    public static string ReportHead(string title)
+    {
+        return "<table width='100%' cellspacing='0' cellpadding='4'><tr><td align='center' class='reportHeading'><b>" + title + "</b></td></tr></table>";
+    }
+
+    /// <summary>The buttons under a report: Print (PrintReport()) when asked, and Close running closeScript.</summary>
+    public static string AppendUtilityButtons(bool allowPrint, string closeScript)
+    {
+        string html = "<div>";
+        if (allowPrint)
+            html += "<input type='button' class='buttonStyle' value='Print' onclick='PrintReport()'/>&nbsp;";
+        return html + "<input type='button' class='buttonStyle' value='Close' onclick=\"" + closeScript + "\"/></div>";
+    }
+
+    /// <summary>A student's receipt (in #tblReport): one line per head (the last element of heads
+    /// closes the list and is not a line), the total and the total in words.</summary>
+    public string ReceiptGeneration(string rollNo, string studentName, string semester, string branch, string[] heads, string[] amounts, string receiptNo, string date)
+    {
+        System.Text.StringBuilder html = new System.Text.StringBuilder("<div id='tblReport' style='background-color:White'>");
+        html.Append(ReportHead("RECEIPT"));
+        html.Append("<table width='100%' cellspacing='0' cellpadding='2'>");
+        html.Append("<tr align='left'><td class='reportHeading1'>Receipt.No</td><td>: " + receiptNo + "</td><td class='reportHeading1'>Date</td><td>: " + DateTime.Parse(date).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "</td></tr>");
+        html.Append("<tr align='left'><td class='reportHeading1'>Roll.No</td><td>: " + rollNo + "</td><td class='reportHeading1'>Name</td><td>: " + studentName + "</td></tr>");
+        html.Append("<tr align='left'><td class='reportHeading1'>Branch</td><td>: " + branch + "</td><td class='reportHeading1'>Semester</td><td>: " + semester + "</td></tr>");
+        html.Append("</table><br/><table width='100%' cellspacing='0' cellpadding='2'>");
+        html.Append("<tr class='reportHeading1'><td style='width:10%'>Sl.No</td><td align='left'>Particulars</td><td align='right'>Amount</td></tr>");
+        decimal total = 0;
+        for (int i = 0; i < heads.Length - 1; i++)
+        {
+            decimal amount = decimal.Parse(amounts[i], CultureInfo.InvariantCulture);
+            html.Append("<tr class='reportData1'><td>" + (i + 1) + "</td><td align='left'>" + heads[i] + "</td><td align='right'>" + amount.ToString("0.00", CultureInfo.InvariantCulture) + "</td></tr>");
+            total += amount;
+        }
+        html.Append("<tr class='reportHeading1'><td colspan='2' align='right'>Total</td><td align='right'>" + total.ToString("0.00", CultureInfo.InvariantCulture) + "</td></tr>");
+        html.Append("<tr class='reportHeading1'><td colspan='3'>" + new AmountInWords.AmountInWords().ConvertIntoWords(total) + "</td></tr>");
+        html.Append("<tr><td colspan='3' style='height:30px'>&nbsp;</td></tr><tr><td colspan='3' align='right' class='reportHeading1'>Signature</td></tr>");
+        html.Append("</table></div>");
+        return html.ToString();
+    }
 }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeFile="examfee.aspx.cs" Inherits="Accounts_examfee" Title="Untitled Page" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeBehind="examfee.aspx.cs" Inherits="Accounts_examfee" Title="Untitled Page" %>
     
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
 <script language="javascript" type="text/javascript" src="../Scripts/popcalendar.js"></script>

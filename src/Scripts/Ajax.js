@@ -8,3 +8,53 @@ function validate(e) {
     e.preventDefault ? e.preventDefault() : (e.returnValue = false);
     return false;
 }
+
+// onmouseover of an input: shows the text as a tip beside the mouse; UnTip() hides it.
+function Tip(text) {
+    var tip = document.getElementById("divTip");
+    if (!tip) {
+        tip = document.createElement("div");
+        tip.id = "divTip";
+        tip.style.cssText = "position:absolute;z-index:1000;background:#ffffe0;border:1px solid #888;padding:2px 4px;font-size:12px";
+        document.body.appendChild(tip);
+        document.addEventListener("mousemove", function (e) {
+            tip.style.left = (e.pageX + 12) + "px";
+            tip.style.top = (e.pageY + 12) + "px";
+        });
+    }
+    tip.innerHTML = text;
+    tip.style.display = "block";
+}
+
+function UnTip() {
+    var tip = document.getElementById("divTip");
+    if (tip)
+        tip.style.display = "none";
+}
+
+// onkeypress of a roll number box: lets only letters and digits through.
+function validateNlock(e) {
+    var key = e.which || e.keyCode;
+    if (key < 32 || /[0-9A-Za-z]/.test(String.fromCharCode(key)))
+        return true;
+    e.preventDefault ? e.preventDefault() : (e.returnValue = false);
+    return false;
+}
+
+// Prints #tblReport (a report or receipt, shown or hidden) in a window of its own.
+function PrintReport() {
+    var report = document.getElementById("tblReport");
+    if (!report)
+        return;
+    var w = window.open("", "_blank");
+    w.document.write("<html><head><title>Print</title></head><body>" + report.innerHTML + "</body></html>");
+    w.document.close();
+    w.focus();
+    w.print();
+}
+
+// Fits the frame that holds this page (when there is one) to the page's height.
+function ResizeIFrame() {
+    if (window.frameElement)
+        window.frameElement.style.height = document.body.scrollHeight + "px";
+}
