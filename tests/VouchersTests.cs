@@ -30,18 +30,18 @@ public class VouchersTests
         Assert.Contains("id='tblReport'", receipt);
         Assert.Contains("Anil Kumar", receipt);
         Assert.Equal(2L, await Site.Scalar(@"select count(*) from tblaccreceipts r join tblstudents s on s.studentid = r.studentid
-            where r.receiptno = 'T5R41' and s.rollno = '21CS001' and r.receivedfrom = '21CS001' and r.paymentmethod = 'CH'
+            where r.receiptno = 'T5R40' and s.rollno = '21CS001' and r.receivedfrom = '21CS001' and r.paymentmethod = 'CH'
             and r.ddorchequeno = 'T5-CHQ-1' and r.bankid = $1 and r.recdate = '2026-12-14' and r.refno = 'A' || s.studentid and r.insertedby = 1", bankId));
-        Assert.Equal(250m, await Site.Scalar("select amount from tblaccreceipts where receiptno = 'T5R41' and revenueid = $1", library));
-        Assert.Equal(1750m, await Site.Scalar("select amount from tblaccreceivedcheques where receiptno = 'T5R41' and ddno = 'T5-CHQ-1' and encashed = 0"));
+        Assert.Equal(250m, await Site.Scalar("select amount from tblaccreceipts where receiptno = 'T5R40' and revenueid = $1", library));
+        Assert.Equal(1750m, await Site.Scalar("select amount from tblaccreceivedcheques where receiptno = 'T5R40' and ddno = 'T5-CHQ-1' and encashed = 0"));
         Assert.Equal(41, await Site.Scalar("select receiptno from tblrevenueheadgroup where groupid = 9051"));
 
         // Someone who is not a student, in cash: the receipt names the payer; no cheque is kept.
         receipt = await site.Ajax("Accounts_Receipts", "saveAccReceipt", library, 300, "14/12/2026", "CA", -1, "", "", "", "",
             "T5 Ravi Traders", "T5 Library Fee", library + ",", "300,", 9051, "O");
         Assert.Contains("T5 Ravi Traders", receipt);
-        Assert.Equal(300m, await Site.Scalar("select amount from tblaccreceipts where receiptno = 'T5R42' and receivedfrom = 'T5 Ravi Traders' and studentid is null and bankid is null and refno = 'A0'"));
-        Assert.Equal(0L, await Site.Scalar("select count(*) from tblaccreceivedcheques where receiptno = 'T5R42'"));
+        Assert.Equal(300m, await Site.Scalar("select amount from tblaccreceipts where receiptno = 'T5R41' and receivedfrom = 'T5 Ravi Traders' and studentid is null and bankid is null and refno = 'A0'"));
+        Assert.Equal(0L, await Site.Scalar("select count(*) from tblaccreceivedcheques where receiptno = 'T5R41'"));
         Assert.Equal(42, await Site.Scalar("select receiptno from tblrevenueheadgroup where groupid = 9051"));
     }
 

@@ -23,7 +23,7 @@
                 </table>
                 <div id="divMessage"></div>
                 <div id="divVoucher"></div>
-                <input type="button" id="btnPrint" value="Print" class="buttonStyle" style="display:none" onclick="printVoucher()" />
+                <input type="button" id="btnPrint" value="Print" class="buttonStyle" style="display:none" onclick="PrintReport()" />
             </td>
         </tr>
     </table>

@@ -31,15 +31,8 @@ function onSaveExpenditureClick() {
             }
             $("#divMessage").text("");
             $("#divVoucher").html(res.value);
-            $("#btnPrint").toggle($("#tblVoucher").length > 0);
-            if ($("#tblVoucher").length > 0)
+            $("#btnPrint").toggle($("#tblReport").length > 0);
+            if ($("#tblReport").length > 0)
                 $("#txtAmount, #txtNarration, #txtPaidTo, #txtDDNo").val("");
         });
-}
-
-function printVoucher() {
-    var w = window.open("", "voucher");
-    w.document.write("<html><head><title>Voucher</title></head><body>" + $("#divVoucher").html() + "</body></html>");
-    w.document.close();
-    w.print();
 }

@@ -45,7 +45,7 @@
                 </table>
                 <div id="divMessage"></div>
                 <div id="divReceipt"></div>
-                <input type="button" id="btnPrint" value="Print" class="buttonStyle" style="display:none" onclick="printReceipt()" />
+                <input type="button" id="btnPrint" value="Print" class="buttonStyle" style="display:none" onclick="PrintReport()" />
             </td>
         </tr>
         

@@ -71,10 +71,3 @@ function onSaveReceiptClick() {
             $("#tblHeads input:checkbox:checked").prop("checked", false).each(function () { onChkFeeClick(this); });
         });
 }
-
-function printReceipt() {
-    var w = window.open("", "receipt");
-    w.document.write("<html><head><title>Receipt</title></head><body>" + $("#tblReport").html() + "</body></html>");
-    w.document.close();
-    w.print();
-}

@@ -55,7 +55,7 @@ namespace NsCAPDAL
                             roll = dr.GetString(2);
                         }
                     }
-                    using (NpgsqlCommand cmd = Command(con, "update tblrevenueheadgroup set receiptno = receiptno + 1 where groupid = @p0 returning prefix, receiptno", new object[] { groupId }))
+                    using (NpgsqlCommand cmd = Command(con, "update tblrevenueheadgroup set receiptno = receiptno + 1 where groupid = @p0 returning prefix, receiptno - 1 receiptno", new object[] { groupId }))
                     using (NpgsqlDataReader dr = cmd.ExecuteReader())
                     {
                         if (!dr.Read())

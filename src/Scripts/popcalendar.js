@@ -3,7 +3,7 @@ var Pop = {
     box: null,
     pad: function (n) { return (n < 10 ? '0' : '') + n; },
     parse: function (text) {
-        var m = /^(\d{1,2})\/(\d{1,2})\/(\d{4})$/.exec(text || '');
+        var m = /^(\d{1,2})[\/-](\d{1,2})[\/-](\d{4})$/.exec(text || '');
         return m ? new Date(+m[3], m[2] - 1, +m[1]) : new Date();
     },
     PopCalendar: function (input, anchor) {
