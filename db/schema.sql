@@ -23,7 +23,8 @@ create table tblEmployees (
 
 create table tblDepartments (
     departmentid serial primary key,
-    departmentname varchar(100) not null
+    departmentname varchar(100) not null,
+    isadmin boolean not null default false
 );
 
 create table tblFines (
@@ -265,4 +266,90 @@ create table tblAccountTransactions (
     amount numeric(12,2) not null,
     narration varchar(500),
     inserteddate timestamp not null
+);
+
+-- Bills
+-- Suppliers, orders and bills belong to the stores, library and transport sections of the college
+-- system. The administration is the department marked isadmin (one at most).
+create unique index on tblDepartments(isadmin) where isadmin;
+
+create table tblSuppliers (
+    supplierid serial primary key,
+    suppliername varchar(100) not null,
+    address varchar(200)
+);
+
+create table tblItems (
+    itemid serial primary key,
+    itemname varchar(100) not null
+);
+
+-- A stores order: S general stores (the administration's), D a department's, C consumables.
+create table tblPurchaseOrders (
+    poid serial primary key,
+    ponumber varchar(30) not null,
+    potype char(1) not null check (potype in ('S', 'D', 'C')),
+    departmentid int not null references tblDepartments,
+    supplierid int not null references tblSuppliers,
+    podate date not null
+);
+
+-- recqty: NULL until the goods come.
+create table tblPurchaseOrderDetails (
+    poid int not null references tblPurchaseOrders,
+    itemid int not null references tblItems,
+    unitrate int not null,
+    quantity int not null,
+    recqty int,
+    primary key (poid, itemid)
+);
+
+create table tblLibraryOrders (
+    orderid serial primary key,
+    ponumber varchar(30) not null,
+    departmentid int not null references tblDepartments,
+    supplierid int not null references tblSuppliers,
+    orderdate date not null
+);
+
+create table tblLibraryOrderDetails (
+    slno serial primary key,
+    orderid int not null references tblLibraryOrders,
+    title varchar(200) not null,
+    authorname varchar(100),
+    publishername varchar(100),
+    unitrate int not null,
+    reqqty int not null,
+    recqty int
+);
+
+-- A supplier's bill for a stores order (poid) or a library order (orderid), charged to an
+-- expenditure head; cleared once paid in full.
+create table tblSupplierBills (
+    billid serial primary key,
+    poid int references tblPurchaseOrders,
+    orderid int references tblLibraryOrders,
+    billno varchar(30) not null,
+    billdate date not null,
+    expenditureid int not null references tblRevenueHeads,
+    amount int not null,
+    misccharges int not null default 0,
+    amountpaid int not null default 0,
+    check ((poid is null) <> (orderid is null)),
+    constraint payment_within_balance check (amountpaid between 0 and amount + misccharges)
+);
+
+-- billedby: who entered the bill in the transport section.
+create table tblTransportBills (
+    serialno serial primary key,
+    billno varchar(30) not null,
+    expenditureid int not null references tblRevenueHeads,
+    vehicleno varchar(20) not null,
+    billdate date not null,
+    billedby varchar(100) not null,
+    supplierid int not null references tblSuppliers,
+    amount int not null,
+    misccharges int not null default 0,
+    amountpaid int not null default 0,
+    constraint payment_within_balance check (amountpaid between 0 and amount + misccharges)
 );

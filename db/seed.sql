@@ -57,3 +57,46 @@ union all select 1, date '2026-11-03', p from generate_series(1, 4) p
 union all select 1, date '2026-11-04', 6
 union all select 2, date '2026-11-05', p from generate_series(5, 7) p
 union all select 4, d, p from generate_series(1, 7) p, unnest(array[date '2026-11-02', date '2026-11-09']) d;
+
+-- Bills: suppliers, stores and library orders with their bills, transport bills
+update tblDepartments set isadmin = true where departmentname = 'Administration';
+
+insert into tblRevenueHeads(revenuename, headtype, displayorder) values
+    ('Stores Purchases', 'E', 10), ('Library Books', 'E', 11), ('Vehicle Fuel', 'E', 12), ('Vehicle Repairs', 'E', 13);
+
+insert into tblSuppliers(suppliername, address) values
+    ('Sri Lakshmi Stationers', 'Guntur'), ('Sai Computers', 'Vijayawada'), ('Vijaya Book House', 'Hyderabad'),
+    ('Krishna Fuels', 'Guntur'), ('Ravi Auto Works', 'Guntur'), ('Srinivasa Traders', 'Tenali');
+
+insert into tblItems(itemname) values ('A4 Paper Ream'), ('Whiteboard Marker'), ('Printer Toner'), ('Keyboard'),
+    ('Mouse'), ('Lubricating Oil 5L'), ('Cotton Waste 1kg');
+
+-- Orders 1 and 2: general stores; 3: Computer Science's; 4: Mechanical's consumables.
+insert into tblPurchaseOrders(ponumber, potype, departmentid, supplierid, podate)
+select n, t, (select departmentid from tblDepartments where departmentname = d), s, o::date from (values
+    ('PO/S/2026/001', 'S', 'Administration', 1, '2026-11-05'), ('PO/S/2026/002', 'S', 'Administration', 2, '2026-11-12'),
+    ('PO/D/2026/001', 'D', 'Computer Science', 2, '2026-11-15'), ('PO/C/2026/001', 'C', 'Mechanical', 6, '2026-11-18')) v(n, t, d, s, o);
+
+insert into tblPurchaseOrderDetails(poid, itemid, unitrate, quantity, recqty) values
+    (1, 1, 250, 20, 20), (1, 2, 30, 50, 40), (2, 3, 2800, 2, 2), (3, 4, 450, 10, 10), (3, 5, 250, 10, null),
+    (4, 6, 900, 4, 4), (4, 7, 60, 20, 20);
+
+insert into tblLibraryOrders(ponumber, departmentid, supplierid, orderdate)
+select 'LO/2026/001', departmentid, 3, date '2026-11-08' from tblDepartments where departmentname = 'Computer Science';
+
+insert into tblLibraryOrderDetails(orderid, title, authorname, publishername, unitrate, reqqty, recqty) values
+    (1, 'Introduction to Algorithms', 'Thomas H. Cormen', 'MIT Press', 1250, 3, 2),
+    (1, 'Operating System Concepts', 'Abraham Silberschatz', 'Wiley', 850, 2, null);
+
+insert into tblSupplierBills(poid, orderid, billno, billdate, expenditureid, amount, misccharges, amountpaid)
+select p, o, n, b::date, (select revenueid from tblRevenueHeads where revenuename = h), a, m, pd from (values
+    (1, null, 'SLS-1182', '2026-11-10', 'Stores Purchases', 6200, 150, 0),
+    (2, null, 'SC-2231', '2026-11-16', 'Stores Purchases', 5600, 0, 1600),
+    (3, null, 'SC-2240', '2026-11-20', 'Stores Purchases', 4500, 0, 0),
+    (4, null, 'ST-0077', '2026-11-22', 'Stores Purchases', 4800, 200, 0),
+    (null, 1, 'VBH-501', '2026-11-14', 'Library Books', 2500, 100, 0)) v(p, o, n, b, h, a, m, pd);
+
+insert into tblTransportBills(billno, expenditureid, vehicleno, billdate, billedby, supplierid, amount, misccharges, amountpaid)
+select n, (select revenueid from tblRevenueHeads where revenuename = h), v, b::date, w, s, a, m, pd from (values
+    ('KF-3391', 'Vehicle Fuel', 'AP07 TB 1234', '2026-11-20', 'Ramesh', 4, 7800, 0, 0),
+    ('RAW-118', 'Vehicle Repairs', 'AP07 TB 5678', '2026-11-25', 'Suresh', 5, 3400, 250, 1000)) x(n, h, v, b, w, s, a, m, pd);

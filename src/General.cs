@@ -114,4 +114,10 @@ public class General
             return d.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
         return date;
     }
+
+    /// <summary>The administration's department (the one marked so in the database); 0 when none is.</summary>
+    public static int GetAdminDepartmentId()
+    {
+        return new NsCAPDAL.CAPAdminDAL().GetAdminDepartmentId();
+    }
 }
