@@ -112,7 +112,20 @@ create table tblExamFeeReceipts (
     dop date not null,
     amount numeric(12,2) not null,
     enteredby int not null references tblEmployees,
-    entereddate timestamp not null
+    entereddate timestamp not null,
+    -- cash unless the transactions page changes it; who changed or deleted the receipt, when and why (a deleted one stays)
+    paymentmethod varchar(2) not null default 'CA',
+    bankid int references tblBanks,
+    branch varchar(100),
+    ddorchequeno varchar(30),
+    ddorchequedate date,
+    narration varchar(500),
+    updatedby int,
+    updateddate timestamp,
+    updatereason varchar(500),
+    deletedby int,
+    deleteddate timestamp,
+    deletereason varchar(500)
 );
 
 create table tblExamRegistrations (
@@ -158,7 +171,20 @@ create table tblFineReceipts (
     dop date not null,
     amount numeric(12,2) not null,
     enteredby int not null references tblEmployees,
-    entereddate timestamp not null
+    entereddate timestamp not null,
+    -- cash unless the transactions page changes it; who changed or deleted the receipt, when and why (a deleted one stays)
+    paymentmethod varchar(2) not null default 'CA',
+    bankid int references tblBanks,
+    branch varchar(100),
+    ddorchequeno varchar(30),
+    ddorchequedate date,
+    narration varchar(500),
+    updatedby int,
+    updateddate timestamp,
+    updatereason varchar(500),
+    deletedby int,
+    deleteddate timestamp,
+    deletereason varchar(500)
 );
 
 -- A student's fine for a month, unpaid while dop is NULL.
@@ -266,3 +292,53 @@ create table tblAccountTransactions (
     narration varchar(500),
     inserteddate timestamp not null
 );
+
+-- Transactions: fee dues and their refunds
+-- Fee types, academic years and the fees each student owes and paid belong to the fee collection
+-- part of the college system; refundamount is what was paid back.
+create table tblFeeTypes (
+    feetypeid serial primary key,
+    feename varchar(100) not null
+);
+
+create table tblAcademicYears (
+    yearid serial primary key,
+    yearname varchar(20) not null
+);
+
+create table tblFeesDues (
+    slno serial primary key,
+    studentid int not null references tblStudents,
+    feetypeid int not null references tblFeeTypes,
+    yearid int not null references tblAcademicYears,
+    amount numeric(12,2) not null,
+    paidamount numeric(12,2) not null default 0,
+    refundamount numeric(12,2) not null default 0
+);
+
+-- The fees a refund paid back; refno: the refund's slno among the expenditures (whose refno there is R and that slno).
+create table tblFeeRefundDetails (
+    refno int not null references tblAccExpendituresAll,
+    serialno int not null references tblFeesDues,
+    refundamount numeric(12,2) not null
+);
+
+-- Every receipt, deleted ones too (deleteddate set; lists and totals take the rows where it is null):
+-- accounts receipts (source A), exam fee receipts (E, head 1) and fine receipts (F, of the fine type paid).
+-- refno: the source letter, the student id (0 for none) and, for fines, _ and the fine id.
+create view tblAllReceipts as
+select 'A' source, r.slno, r.receiptno, h.revenuename head, r.amount, r.recdate, r.paymentmethod, r.bankid, r.branch,
+    r.ddorchequeno, r.ddorchequedate, r.narration, r.receivedfrom, r.studentid, r.refno,
+    r.insertedby, r.inserteddate, r.updatedby, r.updateddate, r.updatereason, r.deletedby, r.deleteddate, r.deletereason
+from tblAccReceiptsAll r join tblRevenueHeads h on h.revenueid = r.revenueid
+union all
+select 'E', x.receiptno, x.receiptno::text, h.revenuename, x.amount, x.dop, x.paymentmethod, x.bankid, x.branch,
+    x.ddorchequeno, x.ddorchequedate, x.narration, s.rollno, x.studentid, 'E' || x.studentid,
+    x.enteredby, x.entereddate, x.updatedby, x.updateddate, x.updatereason, x.deletedby, x.deleteddate, x.deletereason
+from tblExamFeeReceipts x join tblStudents s on s.studentid = x.studentid left join tblRevenueHeads h on h.revenueid = 1
+union all
+select 'F', f.receiptno, f.receiptno::text, t.finetype, f.amount, f.dop, f.paymentmethod, f.bankid, f.branch,
+    f.ddorchequeno, f.ddorchequedate, f.narration, s.rollno, f.studentid, 'F' || f.studentid || '_' || t.fineid,
+    f.enteredby, f.entereddate, f.updatedby, f.updateddate, f.updatereason, f.deletedby, f.deleteddate, f.deletereason
+from tblFineReceipts f join tblStudents s on s.studentid = f.studentid
+    join tblFines t on t.fineid = coalesce((select min(fineid) from tblStudentFines where receiptno = f.receiptno), 1);

@@ -57,3 +57,9 @@ union all select 1, date '2026-11-03', p from generate_series(1, 4) p
 union all select 1, date '2026-11-04', 6
 union all select 2, date '2026-11-05', p from generate_series(5, 7) p
 union all select 4, d, p from generate_series(1, 7) p, unnest(array[date '2026-11-02', date '2026-11-09']) d;
+
+-- Transactions: fees 21CS003 paid (the library fee not yet)
+insert into tblFeeTypes(feename) values ('Tuition Fee'), ('Transport Fee'), ('Library Fee');
+insert into tblAcademicYears(yearname) values ('2025-26'), ('2026-27');
+insert into tblFeesDues(studentid, feetypeid, yearid, amount, paidamount) values
+    (3, 1, 2, 35000, 35000), (3, 2, 2, 8000, 8000), (3, 3, 2, 1500, 0);

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using Ajax;
-using NsCapBL;
 using System.Data;
 
 public partial class Accounts_historytracking : System.Web.UI.Page

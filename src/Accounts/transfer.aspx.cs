@@ -164,7 +164,7 @@ public partial class Accounts_transfer : System.Web.UI.Page
             {
                 continue;
             }
-            sbSQL.Append(" Update tblFeesDues Set RefundAmount=" + refundValue.ToString(CultureInfo.InvariantCulture) + " Where SlNo=" + slNoValue.ToString(CultureInfo.InvariantCulture));
+            sbSQL.Append(" Update tblFeesDues Set RefundAmount=" + refundValue.ToString(CultureInfo.InvariantCulture) + " Where SlNo=" + slNoValue.ToString(CultureInfo.InvariantCulture) + ";");
             dr = dt.NewRow();
             dr["SerialNo"] = arrSlno[i];
             dr["RefundAmount"] = arrAmount[i];

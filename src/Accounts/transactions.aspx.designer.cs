@@ -1,0 +1,4 @@
+public partial class Accounts_transactions
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlBank;
+}
