@@ -429,3 +429,48 @@ create table tblTransportBills (
     amountpaid int not null default 0,
     constraint payment_within_balance check (amountpaid between 0 and amount + misccharges)
 );
+
+-- Cash and bank
+-- T-SQL's isnull, which given SQL calls.
+create function isnull(anyelement, anyelement) returns anyelement language sql immutable as 'select coalesce($1, $2)';
+
+-- Cash deposited into (D) or withdrawn from (W) a college account.
+create table tblBankCashTransactions (
+    serialno serial primary key,
+    accountno varchar(30) not null references tblBankAccounts on update cascade,
+    transtype char(1) not null check (transtype in ('D', 'W')),
+    tdate date not null,
+    amount int not null,
+    narration varchar(500),
+    enteredby int references tblEmployees,
+    entereddate timestamp not null
+);
+
+-- The opening cash on hand: one row, entered once.
+create table tblCashOnHand (
+    onerow boolean primary key default true check (onerow),
+    cashonhand int not null,
+    cashondate date not null
+);
+
+-- Money into an account: cash (mode CA), or a received cheque or DD (CH, DD) whose receipt is recid.
+create table tblBankDeposits (
+    slno serial primary key,
+    accno varchar(30) not null references tblBankAccounts on update cascade,
+    amount numeric(12,2) not null,
+    mode varchar(2) not null,
+    ddate date not null,
+    narration varchar(500),
+    recid int references tblAccReceiptsAll
+);
+
+-- Money out of an account: cash (CA) or by cheque or DD (CH, DD) numbered chequeno.
+create table tblBankWithdrawls (
+    slno serial primary key,
+    accno varchar(30) not null references tblBankAccounts on update cascade,
+    amount numeric(12,2) not null,
+    mode varchar(2) not null,
+    wdate date not null,
+    narration varchar(500),
+    chequeno varchar(30)
+);

@@ -1,6 +1,7 @@
-<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeFile="BankDeposits.aspx.cs" Inherits="Accounts_BankDeposits" Title="Untitled Page" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeBehind="BankDeposits.aspx.cs" Inherits="Accounts_BankDeposits" Title="Untitled Page" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" runat="Server">
+<script type="text/javascript" src="BankDeposits.js"></script>
     <table>
         <tr>
             <td>
@@ -19,7 +20,7 @@
                 <!--<asp:RadioButton ID="rbdd" runat="server" Text="DD" GroupName="Mode" />-->
             </td>
         </tr>
-        <tr>
+        <tr id="trCA">
             <td>
             </td>
             <td colspan="2">
@@ -28,7 +29,7 @@
                     ValidateEmptyText="True"></asp:CustomValidator>
             </td>
         </tr>
-        <tr>
+        <tr id="trCHDD">
             <td>
             </td>
             <td colspan="2">
@@ -58,7 +59,7 @@
                         </asp:GridView>
                     </ContentTemplate>
                 </asp:UpdatePanel>
-                <asp:SqlDataSource ID="sds" runat="server" SelectCommand="select DDorChequeNo, amount, DDorChequeDate, slno from tblAccReceipts where PaymentMethod<>'CA' and SLNo not in (select isnull(recid,0) from tblBankDeposits)"
+                <asp:SqlDataSource ID="sds" runat="server" ProviderName="Npgsql" SelectCommand="select DDorChequeNo, amount, DDorChequeDate, slno from tblAccReceipts where PaymentMethod<>'CA' and SLNo not in (select isnull(recid,0) from tblBankDeposits)"
                     ConnectionString="<%$ ConnectionStrings:CAPCon %>"></asp:SqlDataSource>
             </td>
         </tr>
@@ -66,7 +67,7 @@
             <td>
             </td>
             <td colspan="2">
-                <input id="txtDDate" runat="server" style="width: 75px;" tabindex="-1" type="text" readonly="readonly" name="txtDDate" />
+                <input id="txtDDate" runat="server" style="width: 75px;" tabindex="-1" type="text" readonly="readonly" name="txtDDate" /><a onclick="if(self.Pop)Pop.PopCalendar(<%= txtDDate.ClientID %>, this);" href="javascript:void(0)">pick</a>
             </td>
         </tr>
         <tr>

@@ -9,7 +9,11 @@ namespace NsCAPDAL
         public DataTable GetBankAccounts()
         {
             return GetTable(@"select a.accno, a.accholdername, a.bankid, b.bankname, a.branch, a.city, a.opbalance,
-                    to_char(a.openingdate, 'DD/MM/YYYY') openingdate, a.opbalance currentbalance
+                    to_char(a.openingdate, 'DD/MM/YYYY') openingdate, a.opbalance
+                    + coalesce((select sum(case c.transtype when 'D' then c.amount else -c.amount end) from tblbankcashtransactions c where c.accountno = a.accno), 0)
+                    + coalesce((select sum(d.amount) from tblbankdeposits d where d.accno = a.accno), 0)
+                    - coalesce((select sum(w.amount) from tblbankwithdrawls w where w.accno = a.accno), 0)
+                    - coalesce((select sum(e.amount) from tblaccexpenditures e where e.accno = a.accno), 0) currentbalance
                 from tblbankaccounts a join tblbanks b on b.bankid = a.bankid order by a.accno");
         }
 

@@ -46,3 +46,9 @@ var Pop = {
         Pop.box = null;
     }
 };
+
+// An input of class datePicker (also one a script writes later) opens the picker when clicked.
+document.addEventListener('click', function (e) {
+    if (e.target.classList && e.target.classList.contains('datePicker'))
+        Pop.PopCalendar(e.target);
+});
