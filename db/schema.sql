@@ -474,3 +474,38 @@ create table tblBankWithdrawls (
     narration varchar(500),
     chequeno varchar(30)
 );
+
+-- Reports
+-- Money into (D a deposit, S a receipt's cheque or DD deposited) and out of (W) the college's
+-- accounts: what GetBankAccounts' current balance counts. headname: the other side (Cash, or the
+-- head); serialno: the deposit's, the receipt's or the voucher's number; paidby: who paid or was paid.
+create view tblBankTransactions as
+select d.accno, case when d.recid is null then 'D' else 'S' end transtype, d.ddate tdate, d.slno recid,
+    coalesce(h.revenuename, 'Cash') headname, coalesce(r.receiptno, d.slno::text) serialno, d.amount, d.narration,
+    coalesce(r.receivedfrom, '') paidby
+from tblBankDeposits d left join tblAccReceiptsAll r on r.slno = d.recid left join tblRevenueHeads h on h.revenueid = r.revenueid
+union all
+select c.accountno, c.transtype, c.tdate, c.serialno, 'Cash', c.serialno::text, cast(c.amount as numeric(12,2)), c.narration, coalesce(e.employeename, '')
+from tblBankCashTransactions c left join tblEmployees e on e.employeeid = c.enteredby
+union all
+select w.accno, 'W', w.wdate, w.slno, case when w.mode = 'CA' then 'Cash' else 'Cheque ' || coalesce(w.chequeno, '') end,
+    w.slno::text, w.amount, w.narration, ''
+from tblBankWithdrawls w
+union all
+select x.accno, 'W', x.expdate, x.slno, coalesce(h.revenuename, ''), x.slno::text, x.amount, x.narration, x.paidto
+from tblAccExpenditures x left join tblRevenueHeads h on h.revenueid = x.expenditureid
+where x.accno is not null;
+
+-- The daily bank report: the lines of the account accno (-1: every account) between the dates,
+-- head All, Credits (money in) or Debits (money out). ($4: accno, also the name of a column.)
+create function uspDailyBankReport("fromDate" timestamp, "toDate" timestamp, "head" text, "accno" text)
+returns table (recid int, accno varchar, vchrdate date, vchrno text, credit numeric, debit numeric, particulars text, paidby text)
+language sql stable as $$
+    select t.recid, t.accno, t.tdate, t.serialno,
+        case when t.transtype = 'W' then 0.00 else t.amount end, case when t.transtype = 'W' then t.amount else 0.00 end,
+        t.headname || coalesce(' - ' || nullif(t.narration, ''), ''), t.paidby
+    from tblBankTransactions t
+    where t.tdate between cast("fromDate" as date) and cast("toDate" as date) and ($4 = '-1' or t.accno = $4)
+        and ("head" = 'All' or ("head" = 'Credits') = (t.transtype <> 'W'))
+    order by t.tdate, t.accno, t.transtype, t.recid
+$$;

@@ -23,6 +23,7 @@ if [ ! -f "$root/.npm/node_modules/jquery/dist/jquery.min.js" ]; then
     npm install --silent --no-save --no-package-lock --prefix "$root/.npm" jquery
 fi
 cp "$root/.npm/node_modules/jquery/dist/jquery.min.js" "$root/src/Scripts/jquery.min.js"
+cp "$root/.npm/node_modules/jquery/dist/jquery.min.js" "$root/src/Calendar/date-picker/jquery.min.js"
 
 # Database
 read -r pgver pgname pgstatus < <(pg_lsclusters --no-header | awk '{print $1, $2, $4}' | head -n 1)

@@ -19,4 +19,28 @@ public class AjaxGeneral
                     + HttpUtility.HtmlEncode(dr["bankname"] + " - " + dr["accno"]) + "</option>");
         return sb.ToString();
     }
+
+    /// <summary>The revenue heads (type R or B) as options: value the head's id, text its name.</summary>
+    [AjaxMethod]
+    public string GetRevenueHeads()
+    {
+        return Options(new CAPStoresDAL().GetRevenueHeads(), "revenueid", "revenuename");
+    }
+
+    /// <summary>The courses as options: value the course's id, text its name.</summary>
+    [AjaxMethod]
+    public string GetCourses()
+    {
+        DataSet ds = new CAPAdminDAL().GetCoursesBranchesSemesters();
+        return Options(ds == null ? null : ds.Tables[0], "courseid", "coursename");
+    }
+
+    private static string Options(DataTable dt, string valueField, string textField)
+    {
+        StringBuilder sb = new StringBuilder();
+        if (dt != null)
+            foreach (DataRow dr in dt.Rows)
+                sb.Append("<option value='" + dr[valueField] + "'>" + HttpUtility.HtmlEncode(dr[textField].ToString()) + "</option>");
+        return sb.ToString();
+    }
 }

@@ -120,4 +120,17 @@ public class General
     {
         return new NsCAPDAL.CAPAdminDAL().GetAdminDepartmentId();
     }
+
+    /// <summary>A report's heading without the college's code: ReportHead shows none either.</summary>
+    public static string ReportHeadWithoutCode(string title)
+    {
+        return ReportHead(title);
+    }
+
+    /// <summary>An amount grouped the Indian way (12,34,567.50), after the rupee sign when asked.</summary>
+    public static string IndianCultureAmount(double amount, bool withSymbol)
+    {
+        CultureInfo india = CultureInfo.GetCultureInfo("en-IN");
+        return (withSymbol ? india.NumberFormat.CurrencySymbol + " " : "") + amount.ToString("##,##,##,##0.00", india);
+    }
 }

@@ -1,5 +1,5 @@
-<%@ Page Language="C#" MasterPageFile="~/Sales.master" AutoEventWireup="true" 
-    CodeFile="AccBankTransReport.aspx.cs" Inherits="Accounts_BankTransReport" title="Daily Bank Report" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" 
+    CodeBehind="AccBankTransReport.aspx.cs" Inherits="Accounts_BankTransReport" title="Daily Bank Report" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
     <!--calendar start here-->
@@ -123,7 +123,7 @@
                         <RowStyle CssClass="gvRow" />
                         <AlternatingRowStyle CssClass="gvAlternateRow" />
                     </asp:GridView>
-                    <asp:SqlDataSource ID="sds" runat="server" 
+                    <asp:SqlDataSource ID="sds" runat="server" ProviderName="Npgsql" 
                         ConnectionString="<%$ ConnectionStrings:CAPCon %>" 
                         SelectCommand="uspDailyBankReport" SelectCommandType="StoredProcedure">
                         <SelectParameters>

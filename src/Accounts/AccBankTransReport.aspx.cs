@@ -28,9 +28,6 @@ public partial class Accounts_BankTransReport : System.Web.UI.Page
             capDAL.FillDropDown("select AccNo, AccNo from tblBankAccounts", ddlaccnos);
             // The "All" entry sends -1 as accno to the stored procedure.
             ddlaccnos.Items.Insert(0, new ListItem("All", "-1"));
-            ddlheads.Items.Add("All");
-            ddlheads.Items.Add("Credits");
-            ddlheads.Items.Add("Debits");
         }
     }
     protected void gvResults_RowDataBound(object sender, GridViewRowEventArgs e)
@@ -47,20 +44,20 @@ public partial class Accounts_BankTransReport : System.Web.UI.Page
         // parameter.
         if (ddlheads.SelectedItem.Text == "Credits")
         {
-            gvResults.Columns[3].Visible = false;
-            gvResults.Columns[2].Visible = true;
+            gvResults.Columns[5].Visible = false;
+            gvResults.Columns[4].Visible = true;
         }
         else if(ddlheads.SelectedItem.Text=="Debits")
         {
-            gvResults.Columns[3].Visible = true;
-            gvResults.Columns[2].Visible = false;
+            gvResults.Columns[5].Visible = true;
+            gvResults.Columns[4].Visible = false;
         }
         else
         {
             // Both are set visible again because column visibility persists across postbacks after
             // an earlier filter.
-            gvResults.Columns[3].Visible = true;
-            gvResults.Columns[2].Visible = true;
+            gvResults.Columns[5].Visible = true;
+            gvResults.Columns[4].Visible = true;
         }
     }
 }

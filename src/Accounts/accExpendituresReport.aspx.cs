@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ajax;
-using DAL;   
 
 
 

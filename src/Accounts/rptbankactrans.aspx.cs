@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using Ajax;
-using NsCapBL;
 
 public partial class Accounts_rptbankactrans : System.Web.UI.Page
 {

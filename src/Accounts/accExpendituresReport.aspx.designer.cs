@@ -1,0 +1,4 @@
+public partial class AccExpendituresReport
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlheads;
+}
