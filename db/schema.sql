@@ -173,3 +173,25 @@ create table tblStudentFines (
     latefine numeric(12,2) not null default 0,
     receiptno int references tblFineReceipts
 );
+
+-- Cheques
+-- Cheques received from parties (companies); other parts of the college system take them in.
+create table AccReceivedCheques (
+    cheqid serial primary key,
+    chequetype varchar(10) not null,           -- Cheque or DD
+    chequedate date not null,
+    chequenumber varchar(30) not null,
+    bankname varchar(100),                     -- the bank chosen when cleared
+    bankdetails varchar(200),                  -- what was typed beside it
+    companyname varchar(100) not null,
+    chequeamount numeric(12,2) not null,
+    narration varchar(500),
+    cheqstatus varchar(20) not null default 'NotCleared'
+);
+
+-- The cheques the college issued with expenditures that are not yet encashed.
+create function uspGetAccIssuedCheques() returns table(ExpId int, ChqNo varchar, Amount numeric, PaidTo varchar, Encashed boolean)
+language sql stable as $$
+    select e.slno, e.ddorchequeno, e.amount, e.paidto, e.encashed from tblAccExpenditures e
+    where e.paymentmethod = 'CH' and not e.encashed order by e.expdate, e.slno
+$$;

@@ -57,3 +57,9 @@ union all select 1, date '2026-11-03', p from generate_series(1, 4) p
 union all select 1, date '2026-11-04', 6
 union all select 2, date '2026-11-05', p from generate_series(5, 7) p
 union all select 4, d, p from generate_series(1, 7) p, unnest(array[date '2026-11-02', date '2026-11-09']) d;
+
+-- Cheques: cheques from parties, not cleared
+insert into AccReceivedCheques(chequetype, chequedate, chequenumber, bankname, companyname, chequeamount, narration) values
+    ('Cheque', '2026-11-20', '304511', 'CANARA', 'Sri Sai Traders', 12500, 'Hall rent'),
+    ('DD', '2026-11-24', '771204', 'SBI', 'Vasavi Book House', 4800, 'Canteen lease'),
+    ('Cheque', '2026-12-01', '118930', 'ANDHRA BANK', 'Lakshmi Enterprises', 2300, 'Scrap sale');

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" Debug="true" 
-          CodeFile="AccIssuedCheques.aspx.cs" Inherits="AccIssuedCheques" Title="AccIssuedCheques" %>
+          CodeBehind="AccIssuedCheques.aspx.cs" Inherits="AccIssuedCheques" Title="AccIssuedCheques" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
 
@@ -52,7 +52,7 @@
        <tr>
             <td>
                 <asp:SqlDataSource ID="sds" Runat="server" 
-                    ConnectionString="<%$ ConnectionStrings:CAPCon %>" 
+                    ConnectionString="<%$ ConnectionStrings:CAPCon %>" ProviderName="Npgsql"
                     SelectCommand="uspGetAccIssuedCheques" DataSourceMode="DataSet" 
                     SelectCommandType="StoredProcedure">
                 </asp:SqlDataSource>

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true"
-    CodeFile="AccReceivedCheques.aspx.cs" Inherits="Accounts_AccReceivedCheques" Title="Untitled Page" %>
+    CodeBehind="AccReceivedCheques.aspx.cs" Inherits="Accounts_AccReceivedCheques" Title="Untitled Page" %>
     
     
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" runat="Server">
@@ -66,7 +66,7 @@
             </table>
         </ContentTemplate>
     </asp:UpdatePanel>
-    <asp:SqlDataSource ID="sds" runat="server" ConnectionString="<%$ ConnectionStrings:MyConnectionString %>"
+    <asp:SqlDataSource ID="sds" runat="server" ConnectionString="<%$ ConnectionStrings:MyConnectionString %>" ProviderName="Npgsql"
         SelectCommand="SELECT CheqId, ChequeType, ChequeDate, ChequeNumber, BankName, CompanyName, ChequeAmount,Narration FROM AccReceivedCheques where CheqStatus='NotCleared'">
     </asp:SqlDataSource>
 </asp:Content>

@@ -29,8 +29,8 @@ public partial class Accounts_AccReceivedCheques : System.Web.UI.Page
                
                
                 CheckBox cb = (row.Cells[0].Controls[1]) as CheckBox;
-                DropDownList dd = (row.Cells[5].Controls[1]) as DropDownList;
-                TextBox tb = (row.Cells[5].Controls[3]) as TextBox;
+                DropDownList dd = (row.Cells[4].Controls[1]) as DropDownList;
+                TextBox tb = (row.Cells[4].Controls[3]) as TextBox;
                 if (cb.Checked)
                 {
                     sMsg += obj.UpdateReceivedCheques(int.Parse(cb.ToolTip), dd.SelectedItem.Text, tb.Text)+"<br/>";
@@ -48,8 +48,8 @@ public partial class Accounts_AccReceivedCheques : System.Web.UI.Page
         {
             CheckBox cb = (e.Row.Cells[0].Controls[1]) as CheckBox;
             
-            DropDownList dd = (e.Row.Cells[5].Controls[1]) as DropDownList;
-            TextBox tb = (e.Row.Cells[5].Controls[3]) as TextBox;
+            DropDownList dd = (e.Row.Cells[4].Controls[1]) as DropDownList;
+            TextBox tb = (e.Row.Cells[4].Controls[3]) as TextBox;
             cb.Attributes.Add("onclick", "document.getElementById('" + dd.ClientID +
                 "').disabled=!document.getElementById('" + cb.ClientID + "').checked; document.getElementById('" + tb.ClientID + "').disabled=!document.getElementById('" + cb.ClientID + "').checked;");
             dd.SelectedIndex = dd.Items.IndexOf(dd.Items.FindByText(dd.ToolTip.Trim()));

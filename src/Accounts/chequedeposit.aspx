@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeFile="chequedeposit.aspx.cs" Inherits="Accounts_chequedeposit" Title="" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeBehind="chequedeposit.aspx.cs" Inherits="Accounts_chequedeposit" Title="" %>
     
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
 <script type="text/javascript" src="../Scripts/Ajax.js"></script>
@@ -16,6 +16,12 @@
         <tr>
             <td align="center">
                 <div id="divAccounts" style="width: 55%;">
+                </div>
+            </td>
+        </tr>
+        <tr>
+            <td align="center">
+                <div id="divCheques">
                 </div>
             </td>
         </tr>

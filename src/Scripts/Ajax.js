@@ -69,3 +69,26 @@ function ResizeIFrame() {
     if (window.frameElement)
         window.frameElement.style.height = document.body.scrollHeight + "px";
 }
+
+// The header checkbox cb of column col of the table (its first row): ticks or clears every row's.
+function OnClickHeaderCheckBox(table, col, cb) {
+    var rows = document.getElementById(table).rows;
+    for (var i = 1; i < rows.length; i++) {
+        var box = rows[i].cells[col] && rows[i].cells[col].querySelector("input[type=checkbox]");
+        if (box)
+            box.checked = cb.checked;
+    }
+}
+
+// A row's checkbox in column col of the table: the header's is ticked while all rows' are.
+function OnClickRowCheckBox(table, col) {
+    var rows = document.getElementById(table).rows, all = true;
+    for (var i = 1; i < rows.length; i++) {
+        var box = rows[i].cells[col] && rows[i].cells[col].querySelector("input[type=checkbox]");
+        if (box && !box.checked)
+            all = false;
+    }
+    var header = rows[0].cells[col].querySelector("input[type=checkbox]");
+    if (header)
+        header.checked = all;
+}
