@@ -21,7 +21,7 @@ public class ChequesTests
     {
         const string Page = "Accounts_chequedeposit";
         int head = Convert.ToInt32(await Site.Scalar("insert into tblrevenueheads(revenuename, headtype) values('T7 Hostel Fee', 'R') returning revenueid"));
-        await Site.Scalar("insert into tblrevenueheadgroup(groupid, prefix, receiptno) values(9071, 'T7R', 0)");
+        await Site.Scalar("insert into tblrevenueheadgroup(groupid, prefix, receiptno) values(9071, 'T7R', 1)");
         await Site.Scalar("insert into tblrevenueheadgroupdetails(groupid, revenueid) values(9071, $1)", head);
         await Site.Scalar("insert into tblbankaccounts(accno, accholdername, bankid, opbalance) values('T7-ACC', 'T7 College', 1, 1000)");
         int canara = Convert.ToInt32(await Site.Scalar("select bankid from tblbanks where bankname = 'CANARA'"));
