@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Npgsql;
 
@@ -6,24 +7,22 @@ namespace NsCAPDAL
 {
     public partial class CAPEmpDAL : CAPDAL
     {
-        // The lines of the cheque's receipt (a receipt's cheque is its total; BankDeposits deposits line by line).
-        const string ReceiptLines = @"select r.slno, r.amount from tblaccreceipts r where r.receiptno = c.receiptno
-            and r.recdate = c.receiptdate and r.ddorchequeno is not distinct from c.ddno";
+        // r is a line of the accounts receipt whose cheque is c (a receipt's cheque is its total; BankDeposits
+        // deposits line by line). Cheques of exam fee and fine receipts have no such lines.
+        const string LineOfCheque = "r.receiptno = c.receiptno and r.recdate = c.receiptdate and r.ddorchequeno is not distinct from c.ddno";
 
-        /// <summary>The cheques and DDs that receipts took in and nobody has deposited, here or through
-        /// BankDeposits (while a line of the receipt is not in tblBankDeposits).</summary>
+        /// <summary>The cheques and DDs that receipts took in and nobody has deposited, here or through BankDeposits.</summary>
         public DataTable GetReceivedCheques()
         {
             return GetTable(@"select c.sno, c.receiptno, to_char(c.receiptdate, 'DD/MM/YYYY') receiptdate, c.ddno, b.bankname, c.amount, c.receivedfrom
                 from tblaccreceivedcheques c left join tblbanks b on b.bankid = c.bankid
-                where c.encashed = 0 and exists (select 1 from (" + ReceiptLines + @") r
-                    where not exists (select 1 from tblbankdeposits d where d.recid = r.slno))
+                where c.encashed = 0 and not exists (select 1 from tblaccreceipts r join tblbankdeposits d on d.recid = r.slno where " + LineOfCheque + @")
                 order by c.receiptdate, c.sno");
         }
 
-        /// <summary>Runs the page's update of tblAccReceivedCheques; what a cheque deposited adds to its account
-        /// goes into tblBankDeposits as BankDeposits puts it (a row per receipt line, recid the line), which
-        /// the account's balance sums.</summary>
+        /// <summary>Runs the page's update of tblAccReceivedCheques; each cheque it deposits goes into tblBankDeposits,
+        /// which the account's balance sums: as BankDeposits puts it (a row per receipt line, recid the line), or
+        /// as one row when it has no lines.</summary>
         public string UpdateReceivedChequesDetails(string sql)
         {
             try
@@ -31,12 +30,17 @@ namespace NsCAPDAL
                 using (NpgsqlConnection con = OpenConnection())
                 using (NpgsqlTransaction tran = con.BeginTransaction())
                 {
+                    List<int> pending = new List<int>();
+                    using (NpgsqlDataReader dr = Command(con, "select sno from tblaccreceivedcheques where encashed = 0", new object[0]).ExecuteReader())
+                        while (dr.Read())
+                            pending.Add(dr.GetInt32(0));
                     Command(con, sql, new object[0]).ExecuteNonQuery();
                     Command(con, @"insert into tblbankdeposits(accno, amount, mode, ddate, narration, recid)
-                        select c.depositedaccno, r.amount, c.paymentmethod, c.depositedon, 'Receipt ' || c.receiptno || ' ' || c.paymentmethod || ' ' || coalesce(c.ddno, ''), r.slno
-                        from tblaccreceivedcheques c cross join lateral (" + ReceiptLines + @") r
-                        where c.encashed = 1 and c.depositedaccno is not null
-                            and not exists (select 1 from tblbankdeposits d where d.recid = r.slno)", new object[0]).ExecuteNonQuery();
+                        select c.depositedaccno, coalesce(r.amount, c.amount), c.paymentmethod, c.depositedon,
+                            'Receipt ' || c.receiptno || ' ' || c.paymentmethod || ' ' || coalesce(c.ddno, ''), r.slno
+                        from tblaccreceivedcheques c left join tblaccreceipts r on " + LineOfCheque + @"
+                        where c.sno = any(@p0) and c.encashed = 1 and c.depositedaccno is not null
+                            and not exists (select 1 from tblbankdeposits d where d.recid = r.slno)", new object[] { pending.ToArray() }).ExecuteNonQuery();
                     tran.Commit();
                 }
                 return "";
