@@ -50,7 +50,17 @@ public class ChequesTests
         Assert.DoesNotContain("T7-DD-2", list);
         Assert.Equal(2L, await Site.Scalar(@"select count(*) from tblaccreceivedcheques where sno = any($1) and depositedon = '2026-12-16'
             and depositedaccno = 'T7-ACC' and depositedby = 1 and encashed = 1", ids));
-        Assert.Equal("3000", await Balance(site, "T7-ACC"));
+        Assert.Equal("3000.00", await Balance(site, "T7-ACC"));
+        // Nor are they left for BankDeposits (its grid's SQL).
+        Assert.Equal(0L, await Site.Scalar(@"select count(*) from tblAccReceipts where PaymentMethod<>'CA'
+            and SLNo not in (select isnull(recid,0) from tblBankDeposits) and ddorchequeno like 'T7-%'"));
+
+        // A cheque deposited through BankDeposits (its row as that page inserts it) is not listed here.
+        await site.Ajax("Accounts_Receipts", "saveAccReceipt", head, 500, "15/12/2026", "CH", canara, "T7-CHQ-3", "Main", "15/12/2026", "",
+            "T7 Parent C", "T7 Hostel Fee", head + ",", "500,", 9071, "O");
+        Assert.Contains("T7-CHQ-3", await site.Ajax(Page, "ShowReceivedCheques", true));
+        await Site.Scalar("insert into tblBankDeposits(accno, amount, mode, ddate, narration, recid) select 'T7-ACC', 500, 'CH', '12-16-2026', '', slno from tblaccreceipts where ddorchequeno = 'T7-CHQ-3'");
+        Assert.DoesNotContain("T7-CHQ-3", await site.Ajax(Page, "ShowReceivedCheques", true));
     }
 
     [Fact]
