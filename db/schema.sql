@@ -173,3 +173,19 @@ create table tblStudentFines (
     latefine numeric(12,2) not null default 0,
     receiptno int references tblFineReceipts
 );
+
+-- Day book
+-- The profit and loss page's totals per head between two dates typed as dd/MM/yyyy.
+create function uspGetRevenues("FromDate" text, "ToDate" text) returns table(RevenueHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select h.revenuename, sum(r.amount) from tblAccReceipts r join tblRevenueHeads h on h.revenueid = r.revenueid
+    where r.recdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by h.revenueid order by h.displayorder, h.revenuename
+$$;
+
+create function uspGetExpenditures("FromDate" text, "ToDate" text) returns table(ExpenditureHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select coalesce(h.revenuename, e.paidto), sum(e.amount) from tblAccExpenditures e left join tblRevenueHeads h on h.revenueid = e.expenditureid
+    where e.expdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by h.revenueid, coalesce(h.revenuename, e.paidto) order by min(h.displayorder), 1
+$$;

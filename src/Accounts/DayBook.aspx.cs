@@ -8,6 +8,7 @@ using Ajax;
 using AmountInWords;
 using System.Web;
 using System.Text;
+using NsCAPDAL;
 
 public partial class Accounts_DayBook : System.Web.UI.Page
 {
@@ -57,8 +58,7 @@ public partial class Accounts_DayBook : System.Web.UI.Page
     [AjaxMethodAttribute]
     public string ShowReport(int headId, string headName, string fromDate, int[] arrHeadId, string[] arrHeadName, bool showReportHead, bool showCredits, bool showDebits, string toDate, string reportType)
     {
-        General objGen = new General();
-        return objGen.GenerateDayBookReport(headId, headName, fromDate, toDate, arrHeadId, arrHeadName, showReportHead, showCredits, showDebits, char.Parse(reportType));
+        return GenerateDayBookReport(headId, headName, fromDate, toDate, arrHeadId, arrHeadName, showReportHead, showCredits, showDebits, char.Parse(reportType));
     }
     #endregion
     #endregion

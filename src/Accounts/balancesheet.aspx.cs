@@ -12,7 +12,7 @@ using System.Net.Mail;
 using System.Security.Cryptography;
 using NsCAPDAL;
 
-public class balancesheet : System.Web.UI.Page
+public partial class balancesheet : System.Web.UI.Page
 {
     protected HtmlGenericControl divBalanceSheet;
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeFile="ProfitNLoss.aspx.cs" Inherits="ProfitNLoss" title="Profit / Loss A/c" %>
+<%@ Page Language="C#" MasterPageFile="~/CAPMaster.master" AutoEventWireup="true" CodeBehind="ProfitNLoss.aspx.cs" Inherits="ProfitNLoss" title="Profit / Loss A/c" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="CapPlaceHolder" Runat="Server">
     <script>
@@ -53,7 +53,7 @@
                                     </asp:BoundField>
                                 </Columns>
                             </asp:GridView>
-                            <asp:SqlDataSource ID="sdsRec" runat="server" SelectCommandType="StoredProcedure"
+                            <asp:SqlDataSource ID="sdsRec" runat="server" SelectCommandType="StoredProcedure" ProviderName="Npgsql"
                                 SelectCommand="uspGetRevenues"  ConnectionString="<%$ ConnectionStrings:CAPCon %>">
                                 <SelectParameters>
                                     <asp:ControlParameter Name="FromDate" PropertyName="Value" ControlID="txtFromDate" />
@@ -77,7 +77,7 @@
                                     </asp:BoundField>
                                 </Columns>
                             </asp:GridView>
-                            <asp:SqlDataSource ID="sdsExp" runat="server" SelectCommandType="StoredProcedure"
+                            <asp:SqlDataSource ID="sdsExp" runat="server" SelectCommandType="StoredProcedure" ProviderName="Npgsql"
                                 SelectCommand="uspGetExpenditures"
                                 ConnectionString="<%$ ConnectionStrings:CAPCon %>">
                                 <SelectParameters>

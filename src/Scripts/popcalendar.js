@@ -46,3 +46,21 @@ var Pop = {
         Pop.box = null;
     }
 };
+
+// The date (dd/MM/yyyy) in the input id: false when it is not a date, or when noFuture and it is
+// after refDate (dd/MM/yyyy; '' for today).
+function DateCheckIxdatix(id, refDate, noFuture) {
+    var text = document.getElementById(id).value;
+    if (!/^\d{1,2}[\/-]\d{1,2}[\/-]\d{4}$/.test(text))
+        return false;
+    var limit = refDate ? Pop.parse(refDate) : new Date();
+    limit.setHours(0, 0, 0, 0);
+    return !(noFuture && Pop.parse(text) > limit);
+}
+
+// The dates (dd/MM/yyyy) in the inputs fromId and toId: false when the to date is before the from
+// date (or the same day, when strict).
+function CompareDatesIxdatix(fromId, toId, strict) {
+    var from = Pop.parse(document.getElementById(fromId).value), to = Pop.parse(document.getElementById(toId).value);
+    return strict ? to > from : to >= from;
+}
