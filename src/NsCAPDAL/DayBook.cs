@@ -84,4 +84,17 @@ namespace NsCAPDAL
             return ds;
         }
     }
+
+    public partial class CAPEmpDAL : CAPDAL
+    {
+        /// <summary>One row: the receipts (Income) and the expenditures (Expenditure) of all time, and
+        /// what the college still owes (Liabilities: the unpaid part of its bills).</summary>
+        public DataTable GetBalanceSheet()
+        {
+            return GetTable(@"select (select coalesce(sum(amount), 0) from tblaccreceipts) income,
+                (select coalesce(sum(amount), 0) from tblaccexpenditures) expenditure,
+                (select coalesce(sum(amount + misccharges - amountpaid), 0) from tblsupplierbills)
+                    + (select coalesce(sum(amount + misccharges - amountpaid), 0) from tbltransportbills) liabilities");
+        }
+    }
 }
