@@ -434,9 +434,9 @@ create table tblTransportBills (
 -- The profit and loss page's totals per head between two dates typed as dd/MM/yyyy.
 create function uspGetRevenues("FromDate" text, "ToDate" text) returns table(RevenueHead varchar, TotalAmount numeric)
 language sql stable as $$
-    select h.revenuename, sum(r.amount) from tblAccReceipts r join tblRevenueHeads h on h.revenueid = r.revenueid
-    where r.recdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
-    group by h.revenueid order by h.displayorder, h.revenuename
+    select r.head, sum(r.amount) from tblAllReceipts r left join tblRevenueHeads h on h.revenuename = r.head
+    where r.deleteddate is null and r.recdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by r.head order by min(h.displayorder), r.head
 $$;
 
 create function uspGetExpenditures("FromDate" text, "ToDate" text) returns table(ExpenditureHead varchar, TotalAmount numeric)

@@ -19,18 +19,21 @@ namespace NsCAPDAL
             return HeadTransactions(headId, from, to);
         }
 
+        // Every receipt not deleted, with its head (the view names it).
+        private const string Receipts = "tblallreceipts r join tblrevenueheads h on h.revenuename = r.head where r.deleteddate is null";
+
         private static DataSet HeadTransactions(int headId, string from, string to)
         {
             const string range = " >= cast(@p1 as date) and {0} <= coalesce(cast(nullif(@p2, '') as date), {0})";
             DataTable[] tables = {
-                GetTable(@"select revenueid headid, receivedfrom person, amount from tblaccreceipts
-                    where (@p0 = 0 or revenueid = @p0) and recdate" + string.Format(range, "recdate") + " order by recdate, slno",
+                GetTable(@"select h.revenueid headid, r.receivedfrom person, r.amount from " + Receipts + @"
+                    and (@p0 = 0 or h.revenueid = @p0) and recdate" + string.Format(range, "recdate") + " order by recdate, slno",
                     headId, from, to),
                 GetTable(@"select expenditureid headid, paidto person, amount from tblaccexpenditures
                     where (@p0 = 0 or expenditureid = @p0) and expdate" + string.Format(range, "expdate") + " order by expdate, slno",
                     headId, from, to),
                 GetTable(@"select h.revenueid headid,
-                        coalesce((select sum(amount) from tblaccreceipts where revenueid = h.revenueid and recdate < cast(@p1 as date)), 0)
+                        coalesce((select sum(r.amount) from tblallreceipts r where r.deleteddate is null and r.head = h.revenuename and r.recdate < cast(@p1 as date)), 0)
                         - coalesce((select sum(amount) from tblaccexpenditures where expenditureid = h.revenueid and expdate < cast(@p1 as date)), 0) opbalamount
                     from tblrevenueheads h where @p0 = 0 or h.revenueid = @p0", headId, from) };
             if (tables.Contains(null))
@@ -48,9 +51,9 @@ namespace NsCAPDAL
                 from tblbankcashtransactions
             union all select 'T', 'D', ddate, 'Cash deposited into ' || accno, amount, narration, slno, -amount, amount from tblbankdeposits where mode = 'CA'
             union all select 'T', 'W', wdate, 'Cash withdrawn from ' || accno, amount, narration, slno, amount, -amount from tblbankwithdrawls where mode = 'CA'
-            union all select 'R', r.paymentmethod, r.recdate, h.revenuename, r.amount, r.narration, r.slno,
-                    case r.paymentmethod when 'CA' then r.amount else 0 end, case r.paymentmethod when 'CA' then 0 else r.amount end
-                from tblaccreceipts r join tblrevenueheads h on h.revenueid = r.revenueid
+            union all select 'R', paymentmethod, recdate, head, amount, narration, slno,
+                    case paymentmethod when 'CA' then amount else 0 end, case paymentmethod when 'CA' then 0 else amount end
+                from tblallreceipts where deleteddate is null
             union all select 'P', e.paymentmethod, e.expdate, coalesce(h.revenuename, e.paidto), e.amount, e.narration, e.slno,
                     case e.paymentmethod when 'CA' then -e.amount else 0 end, case e.paymentmethod when 'CA' then 0 else -e.amount end
                 from tblaccexpenditures e left join tblrevenueheads h on h.revenueid = e.expenditureid
@@ -91,7 +94,7 @@ namespace NsCAPDAL
         /// what the college still owes (Liabilities: the unpaid part of its bills).</summary>
         public DataTable GetBalanceSheet()
         {
-            return GetTable(@"select (select coalesce(sum(amount), 0) from tblaccreceipts) income,
+            return GetTable(@"select (select coalesce(sum(amount), 0) from tblallreceipts where deleteddate is null) income,
                 (select coalesce(sum(amount), 0) from tblaccexpenditures) expenditure,
                 (select coalesce(sum(amount + misccharges - amountpaid), 0) from tblsupplierbills)
                     + (select coalesce(sum(amount + misccharges - amountpaid), 0) from tbltransportbills) liabilities");
