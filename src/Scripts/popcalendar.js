@@ -47,6 +47,12 @@ var Pop = {
     }
 };
 
+// An input of class datePicker (also one a script writes later) opens the picker when clicked.
+document.addEventListener('click', function (e) {
+    if (e.target.classList && e.target.classList.contains('datePicker'))
+        Pop.PopCalendar(e.target);
+});
+
 // The date (dd/MM/yyyy) in the input id: false when it is not a date, or when noFuture and it is
 // after refDate (dd/MM/yyyy; '' for today).
 function DateCheckIxdatix(id, refDate, noFuture) {
