@@ -19,18 +19,17 @@ namespace NsCAPDAL
             return HeadTransactions(headId, from, to);
         }
 
-        // Every receipt not deleted, with its head (the view names it).
-        private const string Receipts = "tblallreceipts r join tblrevenueheads h on h.revenuename = r.head where r.deleteddate is null";
-
+        // Receipts come from the view of every receipt, which names their head.
         private static DataSet HeadTransactions(int headId, string from, string to)
         {
-            const string range = " >= cast(@p1 as date) and {0} <= coalesce(cast(nullif(@p2, '') as date), {0})";
+            const string range = "{0} between cast(@p1 as date) and coalesce(cast(nullif(@p2, '') as date), {0})";
             DataTable[] tables = {
-                GetTable(@"select h.revenueid headid, r.receivedfrom person, r.amount from " + Receipts + @"
-                    and (@p0 = 0 or h.revenueid = @p0) and recdate" + string.Format(range, "recdate") + " order by recdate, slno",
+                GetTable(@"select h.revenueid headid, r.receivedfrom person, r.amount
+                    from tblallreceipts r join tblrevenueheads h on h.revenuename = r.head
+                    where r.deleteddate is null and (@p0 = 0 or h.revenueid = @p0) and " + string.Format(range, "r.recdate") + " order by r.recdate, r.slno",
                     headId, from, to),
                 GetTable(@"select expenditureid headid, paidto person, amount from tblaccexpenditures
-                    where (@p0 = 0 or expenditureid = @p0) and expdate" + string.Format(range, "expdate") + " order by expdate, slno",
+                    where (@p0 = 0 or expenditureid = @p0) and " + string.Format(range, "expdate") + " order by expdate, slno",
                     headId, from, to),
                 GetTable(@"select h.revenueid headid,
                         coalesce((select sum(r.amount) from tblallreceipts r where r.deleteddate is null and r.head = h.revenuename and r.recdate < cast(@p1 as date)), 0)
