@@ -475,6 +475,22 @@ create table tblBankWithdrawls (
     chequeno varchar(30)
 );
 
+-- Day book
+-- The profit and loss page's totals per head between two dates typed as dd/MM/yyyy.
+create function uspGetRevenues("FromDate" text, "ToDate" text) returns table(RevenueHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select r.head, sum(r.amount) from tblAllReceipts r left join tblRevenueHeads h on h.revenuename = r.head
+    where r.deleteddate is null and r.recdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by r.head order by min(h.displayorder), r.head
+$$;
+
+create function uspGetExpenditures("FromDate" text, "ToDate" text) returns table(ExpenditureHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select coalesce(h.revenuename, e.paidto), sum(e.amount) from tblAccExpenditures e left join tblRevenueHeads h on h.revenueid = e.expenditureid
+    where e.expdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by h.revenueid, coalesce(h.revenuename, e.paidto) order by min(h.displayorder), 1
+$$;
+
 -- Cheques
 -- Cheques received from parties (companies); other parts of the college system take them in.
 create table AccReceivedCheques (
