@@ -475,6 +475,44 @@ create table tblBankWithdrawls (
     chequeno varchar(30)
 );
 
+-- Day book
+-- The profit and loss page's totals per head between two dates typed as dd/MM/yyyy.
+create function uspGetRevenues("FromDate" text, "ToDate" text) returns table(RevenueHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select r.head, sum(r.amount) from tblAllReceipts r left join tblRevenueHeads h on h.revenuename = r.head
+    where r.deleteddate is null and r.recdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by r.head order by min(h.displayorder), r.head
+$$;
+
+create function uspGetExpenditures("FromDate" text, "ToDate" text) returns table(ExpenditureHead varchar, TotalAmount numeric)
+language sql stable as $$
+    select coalesce(h.revenuename, e.paidto), sum(e.amount) from tblAccExpenditures e left join tblRevenueHeads h on h.revenueid = e.expenditureid
+    where e.expdate between to_date("FromDate", 'DD/MM/YYYY') and to_date("ToDate", 'DD/MM/YYYY')
+    group by h.revenueid, coalesce(h.revenuename, e.paidto) order by min(h.displayorder), 1
+$$;
+
+-- Cheques
+-- Cheques received from parties (companies); other parts of the college system take them in.
+create table AccReceivedCheques (
+    cheqid serial primary key,
+    chequetype varchar(10) not null,           -- Cheque or DD
+    chequedate date not null,
+    chequenumber varchar(30) not null,
+    bankname varchar(100),                     -- the bank chosen when cleared
+    bankdetails varchar(200),                  -- what was typed beside it
+    companyname varchar(100) not null,
+    chequeamount numeric(12,2) not null,
+    narration varchar(500),
+    cheqstatus varchar(20) not null default 'NotCleared'
+);
+
+-- The cheques the college issued with expenditures that are not yet encashed.
+create function uspGetAccIssuedCheques() returns table(ExpId int, ChqNo varchar, Amount numeric, PaidTo varchar, Encashed boolean)
+language sql stable as $$
+    select e.slno, e.ddorchequeno, e.amount, e.paidto, e.encashed from tblAccExpenditures e
+    where e.paymentmethod = 'CH' and not e.encashed order by e.expdate, e.slno
+$$;
+
 -- Reports
 -- Money into (D a deposit, S a receipt's cheque or DD deposited) and out of (W) the college's
 -- accounts: what GetBankAccounts' current balance counts. headname: the other side (Cash, or the

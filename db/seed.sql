@@ -106,3 +106,9 @@ insert into tblTransportBills(billno, expenditureid, vehicleno, billdate, billed
 select n, (select revenueid from tblRevenueHeads where revenuename = h), v, b::date, w, s, a, m, pd from (values
     ('KF-3391', 'Vehicle Fuel', 'AP07 TB 1234', '2026-11-20', 'Ramesh', 4, 7800, 0, 0),
     ('RAW-118', 'Vehicle Repairs', 'AP07 TB 5678', '2026-11-25', 'Suresh', 5, 3400, 250, 1000)) x(n, h, v, b, w, s, a, m, pd);
+
+-- Cheques: cheques from parties, not cleared
+insert into AccReceivedCheques(chequetype, chequedate, chequenumber, bankname, companyname, chequeamount, narration) values
+    ('Cheque', '2026-11-20', '304511', 'CANARA', 'Sri Sai Traders', 12500, 'Hall rent'),
+    ('DD', '2026-11-24', '771204', 'SBI', 'Vasavi Book House', 4800, 'Canteen lease'),
+    ('Cheque', '2026-12-01', '118930', 'ANDHRA BANK', 'Lakshmi Enterprises', 2300, 'Scrap sale');
