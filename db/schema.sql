@@ -105,8 +105,6 @@ create table tblRevenueHeadGroupDetails (
 );
 
 -- Student fees: exam fees, attendance fines, their receipts
--- Exam registrations belong to the examinations part of the college system: one row per semester
--- exam a student registered for, unpaid while receiptno is NULL.
 create table tblExamFeeReceipts (
     receiptno serial primary key,
     studentid int not null references tblStudents,
@@ -129,6 +127,8 @@ create table tblExamFeeReceipts (
     deletereason varchar(500)
 );
 
+-- Exam registrations belong to the examinations part of the college system: one row per semester
+-- exam a student registered for, unpaid while receiptno is NULL.
 create table tblExamRegistrations (
     regid serial primary key,
     studentid int not null references tblStudents,

@@ -105,36 +105,27 @@ namespace NsCAPDAL
                     where b.billid = @p0 and o.billid = b.billid
                     returning b.billid id, b.expenditureid, coalesce(p.supplierid, l.supplierid) supplierid,
                         'Bill ' || b.billno || ' of ' || coalesce(p.ponumber, l.ponumber) narration";
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
+                foreach (string bill in data.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    foreach (string bill in data.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        string[] parts = bill.Split(':');
-                        int id = int.Parse(parts[0]), amount = int.Parse(parts[1]);
-                        if (amount <= 0)
-                            return "The amount to pay must be more than 0";
-                        int rows = Command(con, "with b as (" + bills + @")
-                            insert into tblaccexpendituresall(expenditureid, amount, expdate, paymentmethod, accno, bankid, branch,
-                                ddorchequeno, ddorchequedate, narration, paidto, refno, inserteddate)
-                            select b.expenditureid, @p1, @p2, @p3, nullif(@p4, ''), (select bankid from tblbankaccounts where accno = @p4),
-                                nullif(@p5, ''), nullif(@p6, ''), cast(nullif(@p7, '') as date), b.narration, s.suppliername, @p8 || b.id, @p9
-                            from b join tblsuppliers s on s.supplierid = b.supplierid",
-                            new object[] { id, amount, General.ConvertUTCTimeToIndianTime().Date, payMethod, account,
-                                cash ? "" : branch, cash ? "" : ddNo, cash ? "" : ddDate, type, General.ConvertUTCTimeToIndianTime() }).ExecuteNonQuery();
-                        if (rows == 0)
-                            return "No such bill: " + id;
-                    }
-                    tran.Commit();
+                    string[] parts = bill.Split(':');
+                    int id = int.Parse(parts[0]), amount = int.Parse(parts[1]);
+                    if (amount <= 0)
+                        return "The amount to pay must be more than 0";
+                    int rows = Command(con, "with b as (" + bills + @")
+                        insert into tblaccexpendituresall(expenditureid, amount, expdate, paymentmethod, accno, bankid, branch,
+                            ddorchequeno, ddorchequedate, narration, paidto, refno, inserteddate)
+                        select b.expenditureid, @p1, @p2, @p3, nullif(@p4, ''), (select bankid from tblbankaccounts where accno = @p4),
+                            nullif(@p5, ''), nullif(@p6, ''), cast(nullif(@p7, '') as date), b.narration, s.suppliername, @p8 || b.id, @p9
+                        from b join tblsuppliers s on s.supplierid = b.supplierid",
+                        new object[] { id, amount, General.ConvertUTCTimeToIndianTime().Date, payMethod, account,
+                            cash ? "" : branch, cash ? "" : ddNo, cash ? "" : ddDate, type, General.ConvertUTCTimeToIndianTime() }).ExecuteNonQuery();
+                    if (rows == 0)
+                        return "No such bill: " + id;
                 }
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
     }
 }

@@ -45,6 +45,27 @@ namespace NsCAPDAL
             }
         }
 
+        /// <summary>Runs work in one transaction: committed when it returns "", else rolled back and
+        /// its message returned; a database error gives the error's message.</summary>
+        protected static string InTransaction(Func<NpgsqlConnection, string> work)
+        {
+            try
+            {
+                using (NpgsqlConnection con = OpenConnection())
+                using (NpgsqlTransaction tran = con.BeginTransaction())
+                {
+                    string result = work(con);
+                    if (result == "")
+                        tran.Commit();
+                    return result;
+                }
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
         protected static string Execute(string sql, params object[] values)
         {
             try

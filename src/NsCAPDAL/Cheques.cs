@@ -25,30 +25,21 @@ namespace NsCAPDAL
         /// as one row when it has no lines.</summary>
         public string UpdateReceivedChequesDetails(string sql)
         {
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
-                {
-                    List<int> pending = new List<int>();
-                    using (NpgsqlDataReader dr = Command(con, "select sno from tblaccreceivedcheques where encashed = 0", new object[0]).ExecuteReader())
-                        while (dr.Read())
-                            pending.Add(dr.GetInt32(0));
-                    Command(con, sql, new object[0]).ExecuteNonQuery();
-                    Command(con, @"insert into tblbankdeposits(accno, amount, mode, ddate, narration, recid)
-                        select c.depositedaccno, coalesce(r.amount, c.amount), c.paymentmethod, c.depositedon,
-                            'Receipt ' || c.receiptno || ' ' || c.paymentmethod || ' ' || coalesce(c.ddno, ''), r.slno
-                        from tblaccreceivedcheques c left join tblaccreceipts r on " + LineOfCheque + @"
-                        where c.sno = any(@p0) and c.encashed = 1 and c.depositedaccno is not null
-                            and not exists (select 1 from tblbankdeposits d where d.recid = r.slno)", new object[] { pending.ToArray() }).ExecuteNonQuery();
-                    tran.Commit();
-                }
+                List<int> pending = new List<int>();
+                using (NpgsqlDataReader dr = Command(con, "select sno from tblaccreceivedcheques where encashed = 0", new object[0]).ExecuteReader())
+                    while (dr.Read())
+                        pending.Add(dr.GetInt32(0));
+                Command(con, sql, new object[0]).ExecuteNonQuery();
+                Command(con, @"insert into tblbankdeposits(accno, amount, mode, ddate, narration, recid)
+                    select c.depositedaccno, coalesce(r.amount, c.amount), c.paymentmethod, c.depositedon,
+                        'Receipt ' || c.receiptno || ' ' || c.paymentmethod || ' ' || coalesce(c.ddno, ''), r.slno
+                    from tblaccreceivedcheques c left join tblaccreceipts r on " + LineOfCheque + @"
+                    where c.sno = any(@p0) and c.encashed = 1 and c.depositedaccno is not null
+                        and not exists (select 1 from tblbankdeposits d where d.recid = r.slno)", new object[] { pending.ToArray() }).ExecuteNonQuery();
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
     }
 

@@ -39,23 +39,14 @@ namespace NsCAPDAL
         /// <summary>Replaces the year's budget amounts with the rows of dt (columns Id, DeptId, Amount, BudYear).</summary>
         public string SaveBudgetDetails(string year, DataTable dt)
         {
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
-                {
-                    Command(con, "delete from tblbudgetamounts where budyear = @p0", new object[] { year }).ExecuteNonQuery();
-                    foreach (DataRow row in dt.Rows)
-                        Command(con, "insert into tblbudgetamounts(departmentid, budyear, amount) values(@p0, @p1, @p2)",
-                            new object[] { row["DeptId"], year, row["Amount"] }).ExecuteNonQuery();
-                    tran.Commit();
-                }
+                Command(con, "delete from tblbudgetamounts where budyear = @p0", new object[] { year }).ExecuteNonQuery();
+                foreach (DataRow row in dt.Rows)
+                    Command(con, "insert into tblbudgetamounts(departmentid, budyear, amount) values(@p0, @p1, @p2)",
+                        new object[] { row["DeptId"], year, row["Amount"] }).ExecuteNonQuery();
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
     }
 }

@@ -101,24 +101,15 @@ namespace NsCAPDAL
         {
             if (fines.Rows.Count == 0)
                 return "";
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
-                {
-                    Command(con, "delete from tblstudentfines where fineid = 1 and monthnyear = @p0 and dop is null and studentid = any(@p1)",
-                        new object[] { fines.Rows[0]["MonthNYear"], FeeIds(allIds) }).ExecuteNonQuery();
-                    foreach (DataRow row in fines.Rows)
-                        Command(con, "insert into tblstudentfines(studentid, fineid, monthnyear, amount, duedate) values (@p0, @p1, @p2, @p3, @p4)",
-                            new object[] { row["StudentId"], Convert.ToInt32(row["FineId"]), row["MonthNYear"], row["Amount"], row["DueDate"] }).ExecuteNonQuery();
-                    tran.Commit();
-                }
+                Command(con, "delete from tblstudentfines where fineid = 1 and monthnyear = @p0 and dop is null and studentid = any(@p1)",
+                    new object[] { fines.Rows[0]["MonthNYear"], FeeIds(allIds) }).ExecuteNonQuery();
+                foreach (DataRow row in fines.Rows)
+                    Command(con, "insert into tblstudentfines(studentid, fineid, monthnyear, amount, duedate) values (@p0, @p1, @p2, @p3, @p4)",
+                        new object[] { row["StudentId"], Convert.ToInt32(row["FineId"]), row["MonthNYear"], row["Amount"], row["DueDate"] }).ExecuteNonQuery();
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
 
         /// <summary>The student (with the course's late fine per day) and the unpaid attendance fines;

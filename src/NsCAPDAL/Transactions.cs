@@ -169,29 +169,20 @@ namespace NsCAPDAL
         /// or DD awaiting deposit of that receipt in line with what is left of it.</summary>
         private static string ChangeReceipt(string source, string sql, params object[] values)
         {
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
-                {
-                    object receiptNo = Command(con, sql, values).ExecuteScalar();
-                    if (receiptNo == null)
-                        return "The receipt does not exist or was deleted";
-                    Command(con, @"delete from tblaccreceivedcheques where receiptno = @p0 and encashed = 0;
-                        insert into tblaccreceivedcheques(receiptno, receiptdate, paymentmethod, ddno, dddate, bankid, branch, amount, receivedfrom)
-                        select receiptno, recdate, paymentmethod, ddorchequeno, ddorchequedate, bankid, branch, sum(amount), receivedfrom
-                        from tblallreceipts where source = @p1 and receiptno = @p0 and deleteddate is null and paymentmethod <> 'CA'
-                            and not exists (select 1 from tblaccreceivedcheques where receiptno = @p0)
-                        group by receiptno, recdate, paymentmethod, ddorchequeno, ddorchequedate, bankid, branch, receivedfrom",
-                        new object[] { receiptNo, source }).ExecuteNonQuery();
-                    tran.Commit();
-                }
+                object receiptNo = Command(con, sql, values).ExecuteScalar();
+                if (receiptNo == null)
+                    return "The receipt does not exist or was deleted";
+                Command(con, @"delete from tblaccreceivedcheques where receiptno = @p0 and encashed = 0;
+                    insert into tblaccreceivedcheques(receiptno, receiptdate, paymentmethod, ddno, dddate, bankid, branch, amount, receivedfrom)
+                    select receiptno, recdate, paymentmethod, ddorchequeno, ddorchequedate, bankid, branch, sum(amount), receivedfrom
+                    from tblallreceipts where source = @p1 and receiptno = @p0 and deleteddate is null and paymentmethod <> 'CA'
+                        and not exists (select 1 from tblaccreceivedcheques where receiptno = @p0)
+                    group by receiptno, recdate, paymentmethod, ddorchequeno, ddorchequedate, bankid, branch, receivedfrom",
+                    new object[] { receiptNo, source }).ExecuteNonQuery();
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
     }
 
@@ -207,33 +198,24 @@ namespace NsCAPDAL
             if (lines.Rows.Count == 0)
                 return "No fee to refund";
             bool cash = pMode == "CA";
-            try
+            return InTransaction(con =>
             {
-                using (NpgsqlConnection con = OpenConnection())
-                using (NpgsqlTransaction tran = con.BeginTransaction())
+                int slNo = Convert.ToInt32(Command(con, @"insert into tblaccexpendituresall(slno, expenditureid, amount, expdate, paymentmethod,
+                        bankid, ddorchequeno, ddorchequedate, narration, paidto, refno, insertedby, inserteddate)
+                    select n.id, 3, @p0, cast(@p1 as date), @p2, @p3, @p4, cast(@p5 as date), @p6,
+                        (select studentname || ' (' || rollno || ')' from tblstudents where studentid = @p7), 'R' || n.id, @p8, @p9
+                    from (select nextval('tblaccexpendituresall_slno_seq') id) n returning slno",
+                    new object[] { amount, refundDate, pMode, cash || bankId <= 0 ? null : (object)bankId, cash ? null : chqNo,
+                        cash ? null : (chqDate == "" ? refundDate : chqDate), narration, studentId, userId, General.ConvertUTCTimeToIndianTime() }).ExecuteScalar());
+                foreach (DataRow row in lines.Rows)
                 {
-                    int slNo = Convert.ToInt32(Command(con, @"insert into tblaccexpendituresall(slno, expenditureid, amount, expdate, paymentmethod,
-                            bankid, ddorchequeno, ddorchequedate, narration, paidto, refno, insertedby, inserteddate)
-                        select n.id, 3, @p0, cast(@p1 as date), @p2, @p3, @p4, cast(@p5 as date), @p6,
-                            (select studentname || ' (' || rollno || ')' from tblstudents where studentid = @p7), 'R' || n.id, @p8, @p9
-                        from (select nextval('tblaccexpendituresall_slno_seq') id) n returning slno",
-                        new object[] { amount, refundDate, pMode, cash || bankId <= 0 ? null : (object)bankId, cash ? null : chqNo,
-                            cash ? null : (chqDate == "" ? refundDate : chqDate), narration, studentId, userId, General.ConvertUTCTimeToIndianTime() }).ExecuteScalar());
-                    foreach (DataRow row in lines.Rows)
-                    {
-                        row["RefNo"] = slNo;
-                        Command(con, "insert into tblfeerefunddetails(refno, serialno, refundamount) values (@p0, @p1, @p2)",
-                            new object[] { slNo, Convert.ToInt32(row["SerialNo"]), decimal.Parse(row["RefundAmount"].ToString(), CultureInfo.InvariantCulture) }).ExecuteNonQuery();
-                    }
-                    Command(con, sqlUpdates, new object[0]).ExecuteNonQuery();
-                    tran.Commit();
+                    row["RefNo"] = slNo;
+                    Command(con, "insert into tblfeerefunddetails(refno, serialno, refundamount) values (@p0, @p1, @p2)",
+                        new object[] { slNo, Convert.ToInt32(row["SerialNo"]), decimal.Parse(row["RefundAmount"].ToString(), CultureInfo.InvariantCulture) }).ExecuteNonQuery();
                 }
+                Command(con, sqlUpdates, new object[0]).ExecuteNonQuery();
                 return "";
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
+            });
         }
     }
 }
