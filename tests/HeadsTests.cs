@@ -101,5 +101,12 @@ public class HeadsTests
         Assert.Matches($"Map Main Zq</td><td align='left' valign='top'><ul>(<li name='({c2}|{c3})'>[^<]*</li>){{2}}</ul>", list);
         Assert.DoesNotContain($"<li name='{c1}'>", list);
         Assert.Equal(DBNull.Value, await Site.Scalar("select parentid from tblrevenueheads where revenueid = $1", c1));
+        Assert.Contains($"onclick='onEditMapClick(this, {main})'>Edit</span>", list);
+        Assert.Contains($"onclick='onDeleteMapClick({main})'>Delete</span>", list);
+
+        // Deleted: mapped with no sub heads, the row leaves the list and its sub heads are free.
+        Assert.Equal("", await site.Ajax(Map, "RevenueHeadMapping", main, ""));
+        Assert.DoesNotContain("Map Main Zq", await site.Ajax(Map, "FillMapHeads", true, true, true));
+        Assert.Equal(0L, await Site.Scalar("select count(*) from tblrevenueheads where parentid = $1", main));
     }
 }

@@ -60,9 +60,10 @@ public partial class Accounts_maprevenuehead : System.Web.UI.Page, System.Web.Se
 
         // Existing children of this parent are released before the new set is assigned. Without
         // this step, heads the user unticked would keep the old ParentId. Both statements go to
-        // the DAL as one batch.
+        // the DAL as one batch; with no child ids only the release runs.
         q1.Append("Update tblRevenueHeads Set ParentId=Null Where ParentId=" + primaryId);
-        q1.Append("; Update tblRevenueHeads Set ParentId=" + primaryId + " Where RevenueId In(" + childIds.ToString() + ")");
+        if (childIds.Length > 0)
+            q1.Append("; Update tblRevenueHeads Set ParentId=" + primaryId + " Where RevenueId In(" + childIds.ToString() + ")");
         
         objStores = new CAPStoresDAL();
         string result = objStores.MapRevenueHeads(q1.ToString());
@@ -112,8 +113,8 @@ public partial class Accounts_maprevenuehead : System.Web.UI.Page, System.Web.Se
                         sbSubHeads.Append("</ul>");
 
                         sb.Append("<tr><td valign='top'>" + slNo + "</td><td align='left' valign='top'>" + Encode(foundRowsParent[0]["RevenueName"].ToString()) + "</td><td align='left' valign='top'>" + sbSubHeads.ToString() + "</td>");
-                        sb.Append("<td align='center'><span class='spanLink'>Edit</span></td>");
-                        sb.Append("<td align='center'><span class='spanLink'>Delete</span></td>");
+                        sb.Append("<td align='center'><span class='spanLink' onclick='onEditMapClick(this, " + dr["ParentId"] + ")'>Edit</span></td>");
+                        sb.Append("<td align='center'><span class='spanLink' onclick='onDeleteMapClick(" + dr["ParentId"] + ")'>Delete</span></td>");
                         slNo++;
                     }
                 }

@@ -26,3 +26,21 @@ function onSaveMapClick() {
         showMapping();
     });
 }
+
+function onEditMapClick(link, mainId) {
+    var childIds = $(link).closest("tr").find("li").map(function () { return $(this).attr("name"); }).get();
+    $("[id$=lstMainHead]").val(String(mainId));
+    $("[id$=lstChildHead]").val(childIds);
+    $("#tblMapForm").show();
+}
+
+function onDeleteMapClick(mainId) {
+    if (!confirm("Delete this mapping?"))
+        return;
+    Accounts_maprevenuehead.RevenueHeadMapping(mainId, "", function (res) {
+        var msg = res.error || res.value;
+        if (msg != "")
+            alert(msg);
+        showMapping();
+    });
+}
