@@ -62,6 +62,13 @@ public class StudentFeesTests
         Assert.Equal("", await site.Ajax(Page, "SaveAttendanceFines", anil + "," + bhavani + ",", "130,50,", "November-2026", "10-Dec-2026"));
         Assert.Equal(1L, await Site.Scalar("select count(*) from tblstudentfines where studentid = $1 and monthnyear = 'November-2026'", anil));
 
+        // Updated after 21CS002 paid: the paid fine stays the only one of the month; 21CS001's is replaced.
+        await site.Ajax("Accounts_finereceipt", "SaveFineReceipt", "21CS002", 50.0, "November-2026,", "50.00,", bhavani, "Bhavani Devi",
+            "Computer Science and Engineering", "III-I", "10/12/2026", "0.00,");
+        Assert.Equal("", await site.Ajax(Page, "SaveAttendanceFines", anil + "," + bhavani + ",", "140,50,", "November-2026", "10-Dec-2026"));
+        Assert.Equal("1 1", await Site.Scalar("select count(*) || ' ' || count(dop) from tblstudentfines where studentid = $1 and monthnyear = 'November-2026'", bhavani));
+        Assert.Equal(140m, await Site.Scalar("select amount from tblstudentfines where studentid = $1 and monthnyear = 'November-2026' and dop is null", anil));
+
         Assert.Contains("not set for the course", await site.Ajax(Page, "ShowAbsenteesList", 99, 1, 5, 1, 11, 2026, true, "November", "", ""));
     }
 

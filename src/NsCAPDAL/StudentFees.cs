@@ -96,7 +96,7 @@ namespace NsCAPDAL
         }
 
         /// <summary>Stores the fines (one month's, fine 1) in place of the unpaid ones of that month
-        /// of the students allIds ("1,2,").</summary>
+        /// of the students allIds ("1,2,"); a student whose fine of that month is paid keeps it and gets no other.</summary>
         public string SaveStudentAttendanceFines(DataTable fines, string allIds)
         {
             if (fines.Rows.Count == 0)
@@ -106,7 +106,8 @@ namespace NsCAPDAL
                 Command(con, "delete from tblstudentfines where fineid = 1 and monthnyear = @p0 and dop is null and studentid = any(@p1)",
                     new object[] { fines.Rows[0]["MonthNYear"], FeeIds(allIds) }).ExecuteNonQuery();
                 foreach (DataRow row in fines.Rows)
-                    Command(con, "insert into tblstudentfines(studentid, fineid, monthnyear, amount, duedate) values (@p0, @p1, @p2, @p3, @p4)",
+                    Command(con, @"insert into tblstudentfines(studentid, fineid, monthnyear, amount, duedate) select @p0, @p1, @p2, @p3, @p4
+                        where not exists (select 1 from tblstudentfines where studentid = @p0 and fineid = 1 and monthnyear = @p2 and dop is not null)",
                         new object[] { row["StudentId"], Convert.ToInt32(row["FineId"]), row["MonthNYear"], row["Amount"], row["DueDate"] }).ExecuteNonQuery();
                 return "";
             });
