@@ -49,8 +49,8 @@ public class General
         html.Append(ReportHead("RECEIPT"));
         html.Append("<table width='100%' cellspacing='0' cellpadding='2'>");
         html.Append("<tr align='left'><td class='reportHeading1'>Receipt.No</td><td>: " + receiptNo + "</td><td class='reportHeading1'>Date</td><td>: " + DateTime.Parse(date).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "</td></tr>");
-        html.Append("<tr align='left'><td class='reportHeading1'>Roll.No</td><td>: " + rollNo + "</td><td class='reportHeading1'>Name</td><td>: " + studentName + "</td></tr>");
-        html.Append("<tr align='left'><td class='reportHeading1'>Branch</td><td>: " + branch + "</td><td class='reportHeading1'>Semester</td><td>: " + semester + "</td></tr>");
+        html.Append("<tr align='left'><td class='reportHeading1'>Roll.No</td><td>: " + rollNo + "</td><td class='reportHeading1'>Name</td><td>: " + System.Web.HttpUtility.HtmlEncode(studentName) + "</td></tr>");
+        html.Append("<tr align='left'><td class='reportHeading1'>Branch</td><td>: " + System.Web.HttpUtility.HtmlEncode(branch) + "</td><td class='reportHeading1'>Semester</td><td>: " + System.Web.HttpUtility.HtmlEncode(semester) + "</td></tr>");
         html.Append("</table><br/><table width='100%' cellspacing='0' cellpadding='2'>");
         html.Append("<tr class='reportHeading1'><td style='width:10%'>Sl.No</td><td align='left'>Particulars</td><td align='right'>Amount</td></tr>");
         decimal total = 0;
@@ -85,7 +85,7 @@ public class General
 
     /// <summary>A payment voucher on plain paper (in #tblReport); the last argument is printed as its reference
     /// (the account paid from, or the voucher number).</summary>
-    public string VoucherOnWhitePaper(int id, string date, string paidTo, string narration, int amount, string payMethod, string reference)
+    public string VoucherOnWhitePaper(int id, string date, string paidTo, string narration, double amount, string payMethod, string reference)
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         sb.Append("<div id='tblReport' style='background-color:White'>");
@@ -99,7 +99,7 @@ public class General
             sb.Append("<tr><td class='reportHeading1'>Ref.No</td><td>:</td><td class='reportData1' colspan='4'>" + System.Web.HttpUtility.HtmlEncode(reference) + "</td></tr>");
         sb.Append("<tr><td class='reportHeading1'>Towards</td><td>:</td><td class='reportData1' colspan='4'>" + System.Web.HttpUtility.HtmlEncode(narration) + "</td></tr>");
         sb.Append("<tr><td class='reportHeading1'>Amount</td><td>:</td><td class='reportData1' colspan='4'>" + string.Format("{0:0.00}", amount) + "</td></tr>");
-        sb.Append("<tr><td class='reportHeading1' colspan='6'>" + new AmountInWords.AmountInWords().ConvertIntoWords(amount) + "</td></tr>");
+        sb.Append("<tr><td class='reportHeading1' colspan='6'>" + new AmountInWords.AmountInWords().ConvertIntoWords(Convert.ToDecimal(amount)) + "</td></tr>");
         sb.Append("<tr><td colspan='6' style='height:30px'>&nbsp;</td></tr>");
         sb.Append("<tr><td colspan='3' class='reportHeading1'>Receiver</td><td colspan='3' align='right' class='reportHeading1'>Signature</td></tr>");
         sb.Append("</table></div>");

@@ -82,7 +82,7 @@ public class BillsTests
 
         int serial = await Id("select serialno from tbltransportbills where billno = $1", "KF-3391");
         list = await site.Ajax(Page, "getBills", "T", 0, true);
-        Assert.Contains($"id='rid0'>{serial}</td><td id='bno'0>KF-3391</td><td>Vehicle Fuel</td><td>AP07 TB 1234</td><td>20/11/2026</td><td>Ramesh</td><td align='right'>7800.00</td>", list);
+        Assert.Contains($"id='rid0'>{serial}</td><td id='bno0'>KF-3391</td><td>Vehicle Fuel</td><td>AP07 TB 1234</td><td>20/11/2026</td><td>Ramesh</td><td align='right'>7800.00</td>", list);
         Assert.Contains("<td>Krishna Fuels</td>", list);
 
         Assert.Equal("", await site.Ajax(Page, "bilClear2", "T", serial + ":800", "DD", "B8-100", "DD-77", "Guntur", "10/12/2026"));

@@ -35,12 +35,12 @@ public class CashBankTests
         Assert.Matches("name=\"D\"[^>]*>Cash Deposit<", await site.Get("Accounts/cashdeposit.aspx?ttype=D"));
         Assert.Contains(">Cash Withdrawl<", await site.Get("Accounts/cashdeposit.aspx?ttype=W"));
 
-        Assert.Equal("", await site.Ajax(Page, "SaveBankCashTransaction", 0, Acc, "D", "14/12/2026", 2500, "Fees cash"));
+        Assert.Equal("", await site.Ajax(Page, "SaveBankCashTransaction", 0, Acc, "D", "14/12/2026", 2500, "Anil's fees cash"));
         Assert.Equal("", await site.Ajax(Page, "SaveBankCashTransaction", 0, Acc, "W", "15/12/2026", 700, "Petty cash"));
         Assert.Equal(11800m, await Balance(site, Acc));
 
         string deposits = await site.Ajax(Page, "SearchBankCashTransactions", "D", Acc, "01/12/2026", "31/12/2026");
-        Match row = Regex.Match(deposits, "<tr name='(\\d+)' title='Fees cash'[^>]*><td>1</td><td align='left'>CB-6001</td><td align='left'>14/12/2026</td><td align='right'>2500</td></tr>");
+        Match row = Regex.Match(deposits, "<tr name='(\\d+)' title='Anil&#39;s fees cash'[^>]*><td>1</td><td align='left'>CB-6001</td><td align='left'>14/12/2026</td><td align='right'>2500</td></tr>");
         Assert.True(row.Success, deposits);
         Assert.DoesNotContain("Petty cash", deposits);
         Assert.Contains("<td align='right'>700</td>", await site.Ajax(Page, "SearchBankCashTransactions", "W", Acc, "", ""));

@@ -30,12 +30,13 @@ public class ChequesTests
         await site.Ajax("Accounts_Receipts", "saveAccReceipt", head, 1200, "14/12/2026", "CH", canara, "T7-CHQ-1", "Main", "13/12/2026", "",
             "T7 Parent A", "T7 Hostel Fee", head + ",", "1200,", 9071, "O");
         await site.Ajax("Accounts_Receipts", "saveAccReceipt", head, 800, "15/12/2026", "DD", canara, "T7-DD-2", "Main", "15/12/2026", "",
-            "T7 Parent B", "T7 Hostel Fee", head + ",", "800,", 9071, "O");
+            "T7 Parent <Guardian B>", "T7 Hostel Fee", head + ",", "800,", 9071, "O");
 
         string list = await site.Ajax(Page, "ShowReceivedCheques", true);
         string chq = Regex.Match(list, "value='(\\d+)'/></td><td align='left'>T7R1</td><td align='left'>14/12/2026</td><td align='left'>T7-CHQ-1</td>"
             + "<td align='left'>CANARA</td><td align='right'>1200.00</td><td align='center'>T7 Parent A</td>").Groups[1].Value;
         string dd = Regex.Match(list, "value='(\\d+)'/></td><td align='left'>T7R2</td><td align='left'>15/12/2026</td><td align='left'>T7-DD-2</td>").Groups[1].Value;
+        Assert.Contains("<td align='center'>T7 Parent &lt;Guardian B&gt;</td>", list);
         Assert.NotEqual("", chq);
         Assert.NotEqual("", dd);
         int[] ids = { int.Parse(chq), int.Parse(dd) };

@@ -16,13 +16,15 @@ public class FineMasterTests
         Assert.Contains("_onEditClick('T4 Library Fine'," + id + ")", list);
         Assert.Contains("_onDeleteClick(" + id + ")", list);
 
-        Assert.Equal("", await site.Ajax(Page, "SaveFineType", id, "T4 Lab Fine"));
+        // The name is text in its cell and a script string in the Edit link.
+        Assert.Equal("", await site.Ajax(Page, "SaveFineType", id, "T4 Lab's Fine <Block A>"));
         list = await site.Ajax(Page, "ShowFineTypes", true, true);
         Assert.DoesNotContain("T4 Library Fine", list);
-        Assert.Contains("_onEditClick('T4 Lab Fine'," + id + ")", list);
+        Assert.Contains("<td align='left'>T4 Lab&#39;s Fine &lt;Block A&gt;</td>", list);
+        Assert.Contains("_onEditClick('T4 Lab\\u0027s Fine \\u003cBlock A\\u003e'," + id + ")", list);
 
         Assert.Equal("", await site.Ajax(Page, "DeleteFineType", id));
-        Assert.DoesNotContain("T4 Lab Fine", await site.Ajax(Page, "ShowFineTypes", true, true));
+        Assert.DoesNotContain("T4 Lab", await site.Ajax(Page, "ShowFineTypes", true, true));
     }
 
     [Fact]

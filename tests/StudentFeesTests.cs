@@ -73,6 +73,26 @@ public class StudentFeesTests
     }
 
     [Fact]
+    public async Task AttendanceFineOfACourseWithOneBreak()
+    {
+        // Four periods, a break after the second; absent for the first two periods of one day: a half day.
+        int course = Convert.ToInt32(await Site.Scalar("insert into tblcourses(coursename) values('T3 M.Tech') returning courseid"));
+        int branch = Convert.ToInt32(await Site.Scalar("insert into tblbranches(courseid, branchname) values($1, 'T3 VLSI') returning branchid", course));
+        await Site.Scalar(@"insert into tblperiods(courseid, period, fromtime, totime, breaktime)
+            select $1, p, '09:00', '10:00', case p when 2 then 15 else 0 end from generate_series(1, 4) p", course);
+        await Site.Scalar("insert into tblattendancefinesettings(courseid, amountperday, dueday) values($1, 100, 10)", course);
+        int kiran = Convert.ToInt32(await Site.Scalar(@"insert into tblstudents(rollno, studentname, courseid, branchid, semesterid)
+            values('T3MT001', 'T3 Kiran <Day Scholar>', $1, $2, 1) returning studentid", course, branch));
+        await Site.Scalar("insert into tblattendance(studentid, doa, periodno) select $1, '2026-10-05', p from generate_series(1, 2) p", kiran);
+        Site site = await Site.SignIn();
+
+        string list = await site.Ajax("Accounts_attendancefine", "ShowAbsenteesList", course, branch, 1, 1, 10, 2026, true, "October", "T3 VLSI", "I-I");
+        Assert.Contains("<td >T3 Kiran &lt;Day Scholar&gt;</td><td align='right'>0</td><td align='right'>1</td>", list);
+        Assert.Equal("", await site.Ajax("Accounts_attendancefine", "SaveAttendanceFines", kiran + ",", "50,", "October-2026", "10-Nov-2026"));
+        Assert.Contains("<span id='spnName'>T3 Kiran &lt;Day Scholar&gt;</span>", await site.Ajax("Accounts_finereceipt", "ShowAttendanceFine", "T3MT001", "10/11/2026"));
+    }
+
+    [Fact]
     public async Task FineReceiptWithLateFineAndReport()
     {
         Site site = await Site.SignIn();

@@ -34,6 +34,7 @@ public class TransactionsTests
         Assert.Contains("_onDeleteClick(" + voucher + ",'R" + voucher + "')", list);
         Assert.Contains("A fee refund's amount", await site.Ajax(Page, "UpdateAccountExpenditure", voucher, "R" + voucher, "2000", "15/03/2026", "CH", bank, "T10-RF-1", "", "", ""));
 
+        Assert.Equal("SE", await new Site().Ajax(Page, "DeleteAccountExpenditure", voucher, "R" + voucher));
         Assert.Equal("", await site.Ajax(Page, "DeleteAccountExpenditure", voucher, "R" + voucher));
         Assert.Contains("value='8000.00' disabled='disabled' title='8000.00'", await site.Ajax("Accounts_transfer", "ShowPayments", "21CS003", true));
         Assert.Contains("No data found", await site.Ajax(Page, "ShowTransactions", "E", "15/03/2026", true, true, "15/03/2026", "21CS003", ""));
@@ -61,9 +62,11 @@ public class TransactionsTests
         Assert.Contains("_onDeleteClick(" + slNo + ",'A" + anil + "')", list);
         Assert.DoesNotContain("trow2", list);
 
-        // Changed with a reason: the cheque awaiting deposit follows.
-        Assert.Equal("", await site.Ajax(Page, "UpdateAccountReceipt", slNo, "A" + anil, "1000", "17/03/2026", "CH", bank, "T10-CHQ",
-            "Main", "16/03/2026", "Hostel", "T10 typed 1200 for 1000"));
+        // Changed by the cashier with a reason: the cheque awaiting deposit follows. Nobody signed in changes nothing.
+        Assert.Equal("SE", await new Site().Ajax(Page, "UpdateAccountReceipt", slNo, "A" + anil, "900", "17/03/2026", "CH", bank, "T10-CHQ",
+            "Main", "16/03/2026", "Hostel", "T10 no session"));
+        Assert.Equal("", await (await Site.SignIn(2)).Ajax(Page, "UpdateAccountReceipt", slNo, "A" + anil, "1000", "17/03/2026", "CH", bank, "T10-CHQ",
+            "Main", "16/03/2026", "Hostel", "T10 typed 1200 <see bill>"));
         Assert.Contains("title='1000'>1000.00</td>", await site.Ajax(Page, "ShowTransactions", "R", "17/03/2026", true, true, "17/03/2026", "21CS001", receiptNo));
         Assert.Equal(1000m, await Site.Scalar("select amount from tblaccreceivedcheques where receiptno = $1", receiptNo));
 
@@ -74,11 +77,15 @@ public class TransactionsTests
 
         string history = await site.Ajax("Accounts_historytracking", "ShowHistory", "R", "17/03/2026", "17/03/2026");
         Assert.Matches("<td class='cellBorder'>" + receiptNo + "</td><td align='right' class='cellBorder'>1000.00</td><td class='cellBorder'>Accounts Officer</td>"
-            + "<td class='cellBorder'>[^<]+</td><td class='cellBorder'>Accounts Officer</td><td class='cellBorder'>[^<]+</td><td class='cellBorder'>T10 typed 1200 for 1000</td>"
+            + "<td class='cellBorder'>[^<]+</td><td class='cellBorder'>Cashier</td><td class='cellBorder'>[^<]+</td><td class='cellBorder'>T10 typed 1200 &lt;see bill&gt;</td>"
             + "<td class='cellBorder'>Accounts Officer</td><td class='cellBorder'>[^<]+</td><td class='cellBorder'>T10 entered twice</td>", history);
         history = await site.Ajax("Accounts_historytracking", "ShowHistoryByEmployee", "R", "17/03/2026", "17/03/2026");
         Assert.Matches("E001, Accounts Officer</td></tr>(<tr><td class='cellBorder'>\\d+</td><td class='cellBorder'>[^<]+</td>.*?</tr>)*"
             + "<tr><td class='cellBorder'>\\d+</td><td class='cellBorder'>" + receiptNo + "</td>", history);
+        // Listed under both employees, counted once in the grand total.
+        Assert.Contains("E002, Cashier</td></tr><tr><td class='cellBorder'>1</td><td class='cellBorder'>" + receiptNo + "</td>", history);
+        Assert.Contains("T10 typed 1200 &lt;see bill&gt;</td>", history);
+        Assert.EndsWith("Total</td><td align='right'>1000.00</td><td colspan='2'>&nbsp;</td></tr></table></td></tr></table></div>", history);
     }
 
     [Fact]
@@ -87,15 +94,16 @@ public class TransactionsTests
         Site site = await Site.SignIn();
         await site.Ajax("Accounts_Expenditures", "saveAccExpenditure", 7, 2500, "18/03/2026", "CA", "-1", "", "", "", "March wages", "T10 Ramesh", "Salaries");
         int slNo = await Id("select slno from tblaccexpenditures where paidto = 'T10 Ramesh'");
-        Assert.Equal("", await site.Ajax(Page, "UpdateAccountExpenditure", slNo, "E" + slNo, "2600", "19/03/2026", "CA", 0, "", "", "", "March wages and bonus"));
+        Assert.Equal("", await site.Ajax(Page, "UpdateAccountExpenditure", slNo, "E" + slNo, "2600.50", "19/03/2026", "CA", 0, "", "", "", "March wages and bonus <Diwali>"));
         string list = await site.Ajax(Page, "ShowTransactions", "E", "19/03/2026", true, true, "19/03/2026", "", slNo.ToString());
-        Assert.Contains("title='2600'>2600.00</td>", list);
-        Assert.Contains("March wages and bonus</td><td align='left' name='tdate' id='tdDop_1' >19/03/2026</td>", list);
+        Assert.Contains("title='2600.5'>2600.50</td>", list);
+        Assert.Contains("March wages and bonus &lt;Diwali&gt;</td><td align='left' name='tdate' id='tdDop_1' >19/03/2026</td>", list);
         Assert.Contains("onVoucherPrintClick(1)", list);
 
-        string voucher = await site.Ajax(Page, "VoucherPrint", slNo, "19/03/2026", "T10 Ramesh", "March wages and bonus", 2600, "CA", slNo.ToString());
+        string voucher = await site.Ajax(Page, "VoucherPrint", slNo, "19/03/2026", "T10 Ramesh", "March wages and bonus", 2600.5, "CA", slNo.ToString());
         Assert.Contains("id='tblReport'", voucher);
-        Assert.Contains("Two Thousand Six Hundred", voucher);
+        Assert.Contains(">2600.50</td>", voucher);
+        Assert.Contains("Two Thousand Six Hundred and Fifty Paise", voucher);
     }
 
     [Fact]

@@ -16,13 +16,14 @@ public class VouchersTests
     [Fact]
     public async Task ReceiptsForAStudentAndAnotherPayer()
     {
-        int tuition = await Head("T5 Tuition Fee", "R"), library = await Head("T5 Library Fee", "R");
+        int tuition = await Head("T5 Tuition Fee", "R"), library = await Head("T5 Library Fee <Block A>", "R");
         await Group(9051, "T5R", 40, tuition, library);
         int bankId = Convert.ToInt32(await Site.Scalar("select bankid from tblbanks where bankname = 'CANARA'"));
         Site site = await Site.SignIn();
         Assert.Contains("<option value=\"-1\">Select Bank</option>", await site.Get("Accounts/Receipts.aspx"));
-        Assert.Matches("<input type='checkbox' value='" + tuition + "' onclick=\"onChkFeeClick\\(this\\)\" name='9051'>",
-            await site.Ajax("Accounts_Receipts", "FillRevenueHeads"));
+        string heads = await site.Ajax("Accounts_Receipts", "FillRevenueHeads");
+        Assert.Matches("<input type='checkbox' value='" + tuition + "' onclick=\"onChkFeeClick\\(this\\)\" name='9051'>", heads);
+        Assert.Contains("<td align='left'>T5 Library Fee &lt;Block A&gt;</td>", heads);
 
         // Two heads for a student, by cheque: one receipt number, one cheque of the total to deposit.
         string receipt = await site.Ajax("Accounts_Receipts", "saveAccReceipt", tuition, 1750, "14/12/2026", "CH", bankId, "T5-CHQ-1",

@@ -35,7 +35,7 @@ namespace ASP {
 <script language=""javascript"" type=""text/javascript"">
     $(document).ready(function () {
         document.onkeydown = function (e) { OnDocumentKeyDown(e) };
-        $('#id_<%=ddlFunds.ClientID %>').removeAttr('disabled');
+        $('#ddlFunds').removeAttr('disabled');
         $('#tblLand').empty();
     });
 </script>

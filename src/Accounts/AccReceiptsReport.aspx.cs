@@ -72,21 +72,21 @@ public partial class AccReceiptsReport : System.Web.UI.Page
                     sb.Append("<td class='cellBorder' align='left'>" + dr["ReceiptNo"].ToString() + "</td>");
                     sb.Append("<td class='cellBorder' >" + dr["RecDate"].ToString() + "</td>");
 
-                    sb.Append("<td class='cellBorder' align='left'>" + dr["Head"].ToString() + "</td>");
+                    sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["Head"].ToString()) + "</td>");
 
                     sb.Append("<td class='cellBorder' align='right'>" + String.Format("{0:0,00.00}", amount) + "</td>");
 
 
 
 
-                    sb.Append("<td class='cellBorder' align='left'>" + dr["Description"].ToString() + "&nbsp;</td>");
-                    sb.Append("<td class='cellBorder' align='left'>" + dr["coursename"].ToString() + "</td>");
+                    sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["Description"].ToString()) + "&nbsp;</td>");
+                    sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["coursename"].ToString()) + "</td>");
 
-                    sb.Append("<td class='cellBorder' align='left'>" + dr["ReceivedFrom"].ToString() + "</td>");
+                    sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["ReceivedFrom"].ToString()) + "</td>");
 
                     sb.Append("<td class='cellBorder' align='left'>" + dr["PaymentMode"].ToString() + "</td>");
 
-                    sb.Append("<td class='cellBorder' align='left'>" + dr["DDorChequeNo"].ToString() + "&nbsp;</td>");
+                    sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["DDorChequeNo"].ToString()) + "&nbsp;</td>");
 
 
 

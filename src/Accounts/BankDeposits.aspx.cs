@@ -60,7 +60,7 @@ public partial class Accounts_BankDeposits : System.Web.UI.Page
                         string recId = long.Parse(c.ToolTip.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                         SqlStr = "insert into tblBankDeposits(accno, amount, mode, ddate, narration, recid) values('" + SqlText(ddlAccNos.SelectedValue) + "', " + amount + ",  '" + ((rbcheque.Checked) ? "CH" : "DD") + "', '" + SqlText(DepositDate) + "', '" + SqlText(txtNarration.Text) + "', " + recId + ")";
                         deposit = true;
-                        res = dal.SqlCommandExecution2(System.Data.CommandType.Text, SqlStr);
+                        res += dal.SqlCommandExecution2(System.Data.CommandType.Text, SqlStr);
 
                     }
                 }

@@ -28,7 +28,7 @@ public partial class Accounts_Expenditures : System.Web.UI.Page
             DataTable dttt = sdal.GetCollegeBanks();
             drpBank.DataSource = dttt;
             drpBank.DataBind();
-            drpBank.Items.Add(new ListItem("Select Account", "-1"));
+            drpBank.Items.Insert(0, new ListItem("Select Account", "-1"));
 
         }
     }
@@ -43,7 +43,7 @@ public partial class Accounts_Expenditures : System.Web.UI.Page
             {
                 DDDate = General.DateConversion(DDDate);
             }
-            int UserId = Convert.ToInt16(Session["UserId"]); string res = string.Empty; StringBuilder sbTotal = new StringBuilder();
+            int UserId = Convert.ToInt32(Session["UserId"]); string res = string.Empty; StringBuilder sbTotal = new StringBuilder();
             int AcctransactionId = 0;
             string Accnumber = string.Empty;
             res = sdal.InsertAccExpenditureDetails(ExpenditureId, Amount, DOP, PayMethod, BankId, DDNo, Branch, DDDate, Narration, PaidTo, ref AcctransactionId, UserId, ref Accnumber);

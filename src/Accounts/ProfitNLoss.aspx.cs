@@ -76,7 +76,7 @@ public partial class ProfitNLoss : System.Web.UI.Page
         }
         lblLoss.Text = "";
         lblProfit.Text = "";
-        if (receipts > expenses)
+        if (receipts >= expenses)
         {
             lblGrandTotalE.Text = "<table><tr><td> Total :</td><td align='right'>" + expenses.ToString("##,##,##,###.00") + "</td></tr>" +
                                        "<tr><td> Profit :</td><td align='right'>" + (receipts - expenses).ToString("##,##,##,###.00") + "</td></tr>" +

@@ -32,7 +32,7 @@ public partial class Accounts_Receipts : System.Web.UI.Page
             DataTable dt = sdal.GetBanks();
             drpBank.DataSource = dt;
             drpBank.DataBind();
-            drpBank.Items.Add(new ListItem("Select Bank", "-1"));
+            drpBank.Items.Insert(0, new ListItem("Select Bank", "-1"));
         }
 
     }
@@ -50,7 +50,7 @@ public partial class Accounts_Receipts : System.Web.UI.Page
             strHeads.Append("<tr name='tr'>");
             strHeads.Append("<td name='td'><input type='checkbox' value='" + dr["RevenueId"].ToString() + "' onclick=\"onChkFeeClick(this)\" name='"+dr["groupid"] +"'></td>");
 
-            strHeads.Append("<td align='left'>" +dr["RevenueName"].ToString()+ "</td>");
+            strHeads.Append("<td align='left'>" +HttpUtility.HtmlEncode(dr["RevenueName"].ToString())+ "</td>");
             strHeads.Append("<td align='right'><input type='text' disabled='disabled'/></td>");
             strHeads.Append("</tr>");
         }
@@ -60,7 +60,7 @@ public partial class Accounts_Receipts : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string saveAccReceipt(int RevenueId, int Amount, string DOP, string PayMethod, int BankId, string DDNo, string Branch, string DDDate, string Narration, string ReceivedFrom,string RevenueHead,string strRevenueId,string strAmount,int groupId,string receivedby)
     {
-        int empId = Convert.ToInt16(Session["UserId"]);
+        int empId = Convert.ToInt32(Session["UserId"]);
         DOP = General.DateConversion(DOP);
         DDDate = General.DateConversion(DDDate);
         int value;

@@ -45,7 +45,7 @@ public partial class AccExpendituresReport : System.Web.UI.Page
 
                 sb.Append("<div id='tblReport' style='background-color:White;width:1000px;overflow-x:scroll'>");
                 sb.Append("<table width='95%' cellpadding='2' cellspacing='0'>");
-                sb.Append("<tr><td>" + General.ReportHead(headname + " EXPENDITURE REPORT FOR DATE RANGE " + fromdate + " - " + todate) + "</td></tr>");
+                sb.Append("<tr><td>" + General.ReportHead(HttpUtility.HtmlEncode(headname) + " EXPENDITURE REPORT FOR DATE RANGE " + fromdate + " - " + todate) + "</td></tr>");
                 sb.Append("<tr><td valign='top'>");
                 sb.Append("<table width='100%' cellpadding='2' cellspacing='0'>");
                 sb.Append("<tr class='reportHeading2WithBackground'>");
@@ -76,14 +76,14 @@ public partial class AccExpendituresReport : System.Web.UI.Page
                     if (headname == string.Empty)
                     {
                         
-                        sb.Append("<td align='left' class='cellBorder'>" + dr["head"].ToString() + "</td>");
+                        sb.Append("<td align='left' class='cellBorder'>" + HttpUtility.HtmlEncode(dr["head"].ToString()) + "</td>");
                     }
 
                     sb.Append("<td align='right' class='cellBorder'>" + String.Format("{0:0.00}", amount) + "</td>");
-                    sb.Append("<td align='left' class='cellBorder'>" + dr["description"].ToString() + "</td>");
-                    sb.Append("<td align='left' class='cellBorder'>" + dr["paidto"].ToString() + "</td>");
+                    sb.Append("<td align='left' class='cellBorder'>" + HttpUtility.HtmlEncode(dr["description"].ToString()) + "</td>");
+                    sb.Append("<td align='left' class='cellBorder'>" + HttpUtility.HtmlEncode(dr["paidto"].ToString()) + "</td>");
                     sb.Append("<td align='left' class='cellBorder'>" + dr["PayMode"].ToString() + "</td>");
-                    sb.Append("<td align='left' class='cellBorder'>" + dr["DDOrChequeNo"].ToString() + "</td>");
+                    sb.Append("<td align='left' class='cellBorder'>" + HttpUtility.HtmlEncode(dr["DDOrChequeNo"].ToString()) + "</td>");
                     sb.Append("</tr>");
                     total += amount;
                     SlNo++;

@@ -73,11 +73,7 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
                             bool blnPeriodFound=false;
                             foreach (DataRow dr in dtSchedule.Rows)
                             {
-                                if (dr["BreakTime"] != System.DBNull.Value)
-                                {
-                                    BreakTime = Convert.ToInt16(dr["BreakTime"]);
-                                }
-                                if (BreakTime > 0)
+                                if (dr["BreakTime"] != System.DBNull.Value && Convert.ToInt16(dr["BreakTime"]) > 0)
                                 {
                                     BreakTime = Convert.ToInt16(dr["Period"]);
                                     if (blnPeriodFound)
@@ -175,7 +171,7 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
                                     html.Append("<tr align='left'>");
                                     html.Append("<td >" + i + "</td>");
                                     html.Append("<td title='"+drStudent["StudentId"].ToString()+"'>" + strRollNo + "</td>");
-                                    html.Append("<td >" + drStudent["StudentName"].ToString() + "</td>");
+                                    html.Append("<td >" + System.Web.HttpUtility.HtmlEncode(drStudent["StudentName"].ToString()) + "</td>");
                                     if (defaultAmount == 0)
                                     {
                                         defaultAmount = (iAbsentFull * amountPerDay) + (iAbsentHalf * halfDayAmount);
@@ -189,7 +185,7 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
                                     htmlReport.Append("<tr align='left'>");
                                     htmlReport.Append("<td class='cellBorder'>" + i + "</td>");
                                     htmlReport.Append("<td class='cellBorder'>" + strRollNo + "</td>");
-                                    htmlReport.Append("<td class='cellBorder'>" + drStudent["StudentName"].ToString() + "</td>");
+                                    htmlReport.Append("<td class='cellBorder'>" + System.Web.HttpUtility.HtmlEncode(drStudent["StudentName"].ToString()) + "</td>");
                                     htmlReport.Append("<td align='right' class='cellBorder'>" + iAbsentFull + "</td>");
                                     htmlReport.Append("<td align='right' class='cellBorder'>" + iAbsentHalf + "</td>");
                                     htmlReport.Append("<td align='right' class='cellBorder'>" + defaultAmount.ToString("#.00") + "</td>");

@@ -71,7 +71,7 @@ public class billclearing : System.Web.UI.Page
                     }
                     else
                     {
- strBills.Append("<tr align='left' id='row" + rcount.ToString() + "'><td><input type='checkbox' id='chk" + rcount.ToString() + "' /></td><td  style='display:none'  id='rid" + rcount.ToString() + "'>" + dr["SerialNo"].ToString() + "</td><td id='bno'" + rcount.ToString() + ">" + dr["BillNo"].ToString() + "</td><td>" + dr["ExpenditureName"].ToString() + "</td><td>" + dr["VehicleNo"].ToString() + "</td>");   
+ strBills.Append("<tr align='left' id='row" + rcount.ToString() + "'><td><input type='checkbox' id='chk" + rcount.ToString() + "' /></td><td  style='display:none'  id='rid" + rcount.ToString() + "'>" + dr["SerialNo"].ToString() + "</td><td id='bno" + rcount.ToString() + "'>" + dr["BillNo"].ToString() + "</td><td>" + dr["ExpenditureName"].ToString() + "</td><td>" + dr["VehicleNo"].ToString() + "</td>");   
  strBills.Append("<td>" + dr["BillDate"].ToString() + "</td><td>" + dr["BilledBy"].ToString() + "</td><td align='right'>" + dr["Amount"].ToString() + ".00</td><td align='right'>" + dr["MiscCharges"].ToString() + ".00</td><td align='right'>" + dr["AmountPaid"].ToString() + ".00</td><td align='right'><input text-align='right' type='text' value='" + dr["Balance"].ToString() + ".00' id='txtBalance" + rcount.ToString() + "' /></td><td style='display:none' id='supid" + rcount.ToString() + "'>" + rcount.ToString() + "</td><td>" + dr["SupplierName"].ToString() + "</td></tr>");
      
                     }

@@ -44,7 +44,7 @@ public class Accounts_cashdeposit : System.Web.UI.Page
         int empId = 0;
         if (HttpContext.Current.Session["UserId"] != null)
         {
-            empId = Convert.ToInt16(HttpContext.Current.Session["UserId"]);
+            empId = Convert.ToInt32(HttpContext.Current.Session["UserId"]);
         }
         objEmp = new CAPEmpDAL();
         return objEmp.InsertUpdateBankCashTransaction(serialno,accountno, char.Parse(transtype), transdate, amount, narration,empId);
@@ -73,7 +73,7 @@ public class Accounts_cashdeposit : System.Web.UI.Page
             int i = 1;
             foreach (DataRow dr in dtResult.Rows)
             {
-                strResult.Append("<tr name='" + dr["serialno"].ToString() + "' title='" + dr["narration"].ToString() + "' onclick=\"onTransactionRowClick(this)\" style='cursor:hand'>");
+                strResult.Append("<tr name='" + dr["serialno"].ToString() + "' title='" + HttpUtility.HtmlEncode(dr["narration"].ToString()) + "' onclick=\"onTransactionRowClick(this)\" style='cursor:hand'>");
                 strResult.Append("<td>" + i + "</td>");
                 strResult.Append("<td align='left'>" + dr["accountno"].ToString() + "</td>");
                 strResult.Append("<td align='left'>" + dr["tdate"].ToString() + "</td>");

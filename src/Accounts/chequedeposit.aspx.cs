@@ -49,12 +49,12 @@ public partial class Accounts_chequedeposit : System.Web.UI.Page
                     sb.Append("<tr>");
                     sb.Append("<td>" + serno + "</td>");
                     sb.Append("<td><input type='checkbox' onclick=\"OnClickRowCheckBox('tblcheques',1)\" value='"+dr["sno"].ToString()+"'/></td>");
-                    sb.Append("<td align='left'>" + dr["receiptno"].ToString() + "</td>");
+                    sb.Append("<td align='left'>" + HttpUtility.HtmlEncode(dr["receiptno"].ToString()) + "</td>");
                     sb.Append("<td align='left'>" + dr["receiptdate"].ToString() + "</td>");
-                    sb.Append("<td align='left'>" + dr["ddno"].ToString() + "</td>");
-                    sb.Append("<td align='left'>" + dr["bankname"].ToString() + "</td>");
+                    sb.Append("<td align='left'>" + HttpUtility.HtmlEncode(dr["ddno"].ToString()) + "</td>");
+                    sb.Append("<td align='left'>" + HttpUtility.HtmlEncode(dr["bankname"].ToString()) + "</td>");
                     sb.Append("<td align='right'>" + dr["amount"].ToString() + "</td>");
-                    sb.Append("<td align='center'>" + dr["receivedfrom"].ToString() + "</td>");
+                    sb.Append("<td align='center'>" + HttpUtility.HtmlEncode(dr["receivedfrom"].ToString()) + "</td>");
                     sb.Append("</tr>");
                     serno++;
                 }
@@ -84,7 +84,7 @@ public partial class Accounts_chequedeposit : System.Web.UI.Page
         int userId = 0;
         if (Session["UserId"] != null)
         {
-            userId = Convert.ToInt16(Session["UserId"]);
+            userId = Convert.ToInt32(Session["UserId"]);
         }
         if (userId > 0)
         {

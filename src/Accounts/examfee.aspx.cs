@@ -37,9 +37,9 @@ public partial class Accounts_examfee : System.Web.UI.Page
             {
                 DataRow dRow = dt.Rows[0];
                 strHtml.Append("<table class='popupTable' cellspacing='0' width='75%'>");
-                strHtml.Append("<tr><td style='width:40%' align='right'>Name</td><td style='width:1%'>:</td><td align='left'><span id='spnName' title='" + dRow["StudentId"].ToString() + "'>" + dRow["StudentName"].ToString() + "</span></td></tr>");
-                strHtml.Append("<tr><td align='right'>Semester</td><td>:</td><td align='left'><span id='spnSemester'>" + dRow["SemesterName"].ToString() + "</span></td></tr>");
-                strHtml.Append("<tr><td align='right'>Branch</td><td>:</td><td align='left'><span id='spnBranch'>" + dRow["Branch"].ToString() + "</span></td></tr>");
+                strHtml.Append("<tr><td style='width:40%' align='right'>Name</td><td style='width:1%'>:</td><td align='left'><span id='spnName' title='" + dRow["StudentId"].ToString() + "'>" + HttpUtility.HtmlEncode(dRow["StudentName"].ToString()) + "</span></td></tr>");
+                strHtml.Append("<tr><td align='right'>Semester</td><td>:</td><td align='left'><span id='spnSemester'>" + HttpUtility.HtmlEncode(dRow["SemesterName"].ToString()) + "</span></td></tr>");
+                strHtml.Append("<tr><td align='right'>Branch</td><td>:</td><td align='left'><span id='spnBranch'>" + HttpUtility.HtmlEncode(dRow["Branch"].ToString()) + "</span></td></tr>");
                 strHtml.Append("</table><br>");
                 strHtml.Append("<table width='75%' class='popupTable' cellspacing='0' id='tblFees'>");
                 strHtml.Append("<tr class='gvHeaderStyle'><td style='width:10%'></td>");
@@ -90,7 +90,7 @@ public partial class Accounts_examfee : System.Web.UI.Page
     public string SaveReceipt(int studentId, string strSemIds, string amount, string rollNo, string dop, string studentName, string branch, string semester, string strSemNames)
     {
         objAdmin = new CAPAdminDAL();
-        int userId = Convert.ToInt16(Session["UserId"]);
+        int userId = Convert.ToInt32(Session["UserId"]);
         dop = General.DateConversion(dop);
         string receiptNumb = "";
         string strResult = objAdmin.SaveExamFeeReceipt(studentId, strSemIds, dop, rollNo, Convert.ToDouble(amount), ref receiptNumb, userId);

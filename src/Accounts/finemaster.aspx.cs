@@ -62,11 +62,11 @@ public partial class Accounts_finemaster : System.Web.UI.Page
                 {
                     sb.Append("<tr>");
                     sb.Append("<td>" + index + "</td>");
-                    sb.Append("<td align='left'>" + dr["FineType"].ToString() + "</td>");
+                    sb.Append("<td align='left'>" + HttpUtility.HtmlEncode(dr["FineType"].ToString()) + "</td>");
                     sb.Append("<td>");
                     if (AllowEdit)
                     {
-                        sb.Append("<span class='spanLink' onclick=\"_onEditClick('" + dr["FineType"].ToString() + "'," + dr["FineId"].ToString() + ")\">Edit</span>");
+                        sb.Append("<span class='spanLink' onclick=\"_onEditClick('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr["FineType"].ToString())) + "'," + dr["FineId"].ToString() + ")\">Edit</span>");
                     }
                     sb.Append("</td>");
                     sb.Append("<td>");

@@ -42,11 +42,11 @@ public partial class Accounts_finereceipt : System.Web.UI.Page
 
             DataRow row = dtOrderDetails.Rows[0];
             strHTML.Append("<tr><td style='width:35%' align='right'>Name</td><td style='width:1%'>:</td>" +
-                                "<td align='left'><span id='spnName'>" + row["StudentName"].ToString() + "</span></td></tr>" +
+                                "<td align='left'><span id='spnName'>" + HttpUtility.HtmlEncode(row["StudentName"].ToString()) + "</span></td></tr>" +
                             "<tr><td align='right'>Branch</td><td>:</td>" +
-                                       "<td align='left'><span id='spnBranch'>" + row["Branch"].ToString() + "</span></td></tr>" +
+                                       "<td align='left'><span id='spnBranch'>" + HttpUtility.HtmlEncode(row["Branch"].ToString()) + "</span></td></tr>" +
                             "<tr><td align='right'>Semester</td><td>:</td>" +
-                                       "<td align='left'><span id='spnSemester'>" + row["Semester"].ToString() + "</span></td></tr>");
+                                       "<td align='left'><span id='spnSemester'>" + HttpUtility.HtmlEncode(row["Semester"].ToString()) + "</span></td></tr>");
             strHTML.Append("</table><br/>");
             int lateFine = Convert.ToInt16(row["LateFine"]);
 
@@ -59,7 +59,7 @@ public partial class Accounts_finereceipt : System.Web.UI.Page
 
                 strHTML.Append("<tr class='gvHeaderStyle'>" +
                                     "<td style='width:10%'></td>" +
-                                    "<td style-'width:15%' align='left'>Month-Year</td>");
+                                    "<td style='width:15%' align='left'>Month-Year</td>");
 
                 strHTML.Append("<td align='right' style='width:10%'>Amount</td>" +
                                "<td align='right' style='width:10%'>Fine</td>" +
@@ -119,7 +119,7 @@ public partial class Accounts_finereceipt : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.Read)]
     public string SaveFineReceipt(string rollNo, double amount, string strMonths, string strAmounts, int studentId, string studentName, string branch, string semester, string dop, string strFines)
     {
-        int userId = Convert.ToInt16(Session["UserId"]);
+        int userId = Convert.ToInt32(Session["UserId"]);
         dop = General.DateConversion(dop);
         objAdmin = new CAPAdminDAL();
         int paymentId = 0;

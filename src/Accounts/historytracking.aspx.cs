@@ -76,17 +76,17 @@ public partial class Accounts_historytracking : System.Web.UI.Page
                     sb.Append("<td align='right' class='cellBorder'>" + string.Format("{0:0.00}", dr["TransAmount"]) + "</td>");
                     if (dr["InsertEmployee"] != DBNull.Value)
                     {
-                        sb.Append("<td class='cellBorder'>" + dr["InsertEmployee"].ToString() + "</td>");
+                        sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(dr["InsertEmployee"].ToString()) + "</td>");
                         DateTime datetime = Convert.ToDateTime(dr["InsertedDate"]);
 
                         sb.Append("<td class='cellBorder'>" + datetime.ToString("dd-MM-yyyy hh:mm tt") + "</td>");
 
                         if (dr["UpdateEmployee"] != DBNull.Value)
                         {
-                            sb.Append("<td class='cellBorder'>" + dr["UpdateEmployee"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(dr["UpdateEmployee"].ToString()) + "</td>");
                             datetime = Convert.ToDateTime(dr["UpdatedDate"]);
                             sb.Append("<td class='cellBorder'>" + datetime.ToString("dd-MM-yyyy hh:mm tt") + "</td>");
-                            sb.Append("<td class='cellBorder'>" + dr["updatereason"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(dr["updatereason"].ToString()) + "</td>");
                         }
                         else
                         {
@@ -95,10 +95,10 @@ public partial class Accounts_historytracking : System.Web.UI.Page
 
                         if (dr["DeletedBy"] != DBNull.Value)
                         {
-                            sb.Append("<td class='cellBorder'>" + dr["deleteemployees"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(dr["deleteemployees"].ToString()) + "</td>");
                             datetime = Convert.ToDateTime(dr["DeletedDate"]);
                             sb.Append("<td class='cellBorder'>" + datetime.ToString("dd-MM-yyyy hh:mm tt") + "</td>");
-                            sb.Append("<td class='cellBorder'>" + dr["deletereason"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(dr["deletereason"].ToString()) + "</td>");
                         }
                         else
                         {
@@ -167,16 +167,17 @@ public partial class Accounts_historytracking : System.Web.UI.Page
                 sb.Append("</td></tr>");
                 sb.Append("<tr><td valign='top'><table width='100%' cellpadding='2' cellspacing='0'>");
                 sb.Append("<tr class='reportHeading2WithBackground' >");
-                sb.Append("<td>Sl.No</td><td>Receipt.No</td><td align='right'>Amount</td>");
+                sb.Append("<td>Sl.No</td><td>" + (transType == "RECEIPTS" ? "Receipt.No" : "Voucher.No") + "</td><td align='right'>Amount</td>");
                 sb.Append("<td>Inserted</td><td>Updated</td><td>Update Reason</td><td>Deleted</td><td>Delete Reason</td></tr>");
 
                 double total = 0;
+                System.Collections.Generic.HashSet<DataRow> counted = new System.Collections.Generic.HashSet<DataRow>();
 
                 foreach (DataRow dr in dtEmp.Rows)
                 {
-                    sb.Append("<tr class='reportHeading2WithBackground' ><td colspan='8' align='left'>" + dr["EmployeeCode"].ToString()
-                        + ", " + dr["EmployeeName"].ToString() + "</td></tr>");
-                    Int16 empId = Convert.ToInt16(dr["EmployeeId"]);
+                    sb.Append("<tr class='reportHeading2WithBackground' ><td colspan='8' align='left'>" + HttpUtility.HtmlEncode(dr["EmployeeCode"].ToString()
+                        + ", " + dr["EmployeeName"].ToString()) + "</td></tr>");
+                    int empId = Convert.ToInt32(dr["EmployeeId"]);
 
                     DataRow[] drows = dtTrans.Select("InsertedBy=" + empId + " Or UpdatedBy=" + empId + " Or DeletedBy=" + empId);
                     int slNo = 1;
@@ -184,7 +185,8 @@ public partial class Accounts_historytracking : System.Web.UI.Page
                     double subTot = 0;
                     foreach (DataRow drow in drows)
                     {
-                        total += Convert.ToDouble(drow["TransAmount"]);
+                        if (counted.Add(drow))
+                            total += Convert.ToDouble(drow["TransAmount"]);
                         subTot += Convert.ToDouble(drow["TransAmount"]);
                         sb.Append("<tr><td class='cellBorder'>" + (slNo) + "</td>");
                         sb.Append("<td class='cellBorder'>" + drow["TransNo"].ToString() + "</td>");
@@ -206,7 +208,7 @@ public partial class Accounts_historytracking : System.Web.UI.Page
                         {
                             dt = Convert.ToDateTime(drow["UpdatedDate"]);
                             sb.Append("<td class='cellBorder'>" + dt.ToString("dd-MM-yyyy hh:mm tt") + "</td>");
-                            sb.Append("<td class='cellBorder'>" + drow["updatereason"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(drow["updatereason"].ToString()) + "</td>");
                         }
                         else
                         {
@@ -217,7 +219,7 @@ public partial class Accounts_historytracking : System.Web.UI.Page
                         {
                             dt = Convert.ToDateTime(drow["DeletedDate"]);
                             sb.Append("<td class='cellBorder'>" + dt.ToString("dd-MM-yyyy hh:mm tt") + "</td>");
-                            sb.Append("<td class='cellBorder'>" + drow["deletereason"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder'>" + HttpUtility.HtmlEncode(drow["deletereason"].ToString()) + "</td>");
                         }
                         else
                         {

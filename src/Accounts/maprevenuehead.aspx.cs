@@ -87,7 +87,7 @@ public partial class Accounts_maprevenuehead : System.Web.UI.Page, System.Web.Se
         // Distinct ParentId values give one table row per parent. For example, heads with parents
         // 3, 3, 5 and null yield the groups 3, 5 and null.
         DataTable dtTempParentIds = dtTemp.DefaultView.ToTable(true, "ParentId");
-        if (dtTempParentIds.Rows.Count > 0)
+        if (dtTemp.Select("ParentId Is Not Null").Length > 0)
         {
             int slNo = 1;
             foreach (DataRow dr in dtTempParentIds.Rows)

@@ -137,6 +137,6 @@ public partial class Accounts_revenueheadgroups : System.Web.UI.Page, System.Web
 
     private static string Encode(string value)
     {
-        return HttpUtility.HtmlEncode(value).Replace("'", "&#39;");
+        return HttpUtility.HtmlEncode(value).Replace("'", "&#39;").Replace("~", "&#126;");
     }
 }

@@ -22,7 +22,7 @@ public partial class Accounts_rptbankactrans : System.Web.UI.Page
         StringBuilder sb = new StringBuilder();
         double OpeningBalance = 0;
         NsCAPDAL.CAPStoresDAL objStore = new NsCAPDAL.CAPStoresDAL();
-        string reportHead = accountno + "(" + bankname.ToUpper() + ") STATEMENT FOR DATE RANGE " + fromdate + " To " + todate;
+        string reportHead = HttpUtility.HtmlEncode(accountno + "(" + bankname.ToUpper() + ")") + " STATEMENT FOR DATE RANGE " + fromdate + " To " + todate;
         fromdate = General.DateConversion(fromdate);
         todate = General.DateConversion(todate);
         todate = todate + " 11:59 PM";
@@ -75,7 +75,7 @@ public partial class Accounts_rptbankactrans : System.Web.UI.Page
                         {
                             creditAmount = Convert.ToDouble(dr["amount"]);
                             sb.Append("<td class='cellBorder' align='left'>To</td>");
-                            sb.Append("<td class='cellBorder' align='left'>" + dr["headname"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["headname"].ToString()) + "</td>");
                             sb.Append("<td class='cellBorder' align='left'>" + (transtype == 'D' ? "Deposit" : "Receipt") + "</td>");
                             sb.Append("<td class='cellBorder' align='left'>" + dr["serialno"].ToString() + "</td>");
                             sb.Append("<td class='cellBorder' align='right'>" + string.Format("{0:0,0.00}", creditAmount) + "</td>");
@@ -86,7 +86,7 @@ public partial class Accounts_rptbankactrans : System.Web.UI.Page
                         {
                             creditAmount = Convert.ToDouble(dr["amount"]);
                             sb.Append("<td class='cellBorder' align='left'>By</td>");
-                            sb.Append("<td class='cellBorder' align='left'>" + dr["headname"].ToString() + "</td>");
+                            sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["headname"].ToString()) + "</td>");
                             sb.Append("<td class='cellBorder' align='left'>" + "Payment" + "</td>");
                             sb.Append("<td class='cellBorder' align='left'>" + dr["serialno"].ToString() + "</td>");
                             sb.Append("<td class='cellBorder'>&nbsp;</td>");
@@ -94,7 +94,7 @@ public partial class Accounts_rptbankactrans : System.Web.UI.Page
                             totalcredit = totalcredit + creditAmount;
                         }
 
-                        sb.Append("<td class='cellBorder' align='left'>" + dr["narration"].ToString() + "</td>");
+                        sb.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["narration"].ToString()) + "</td>");
                         sb.Append("</tr>");
                         slno = slno + 1;
                     }

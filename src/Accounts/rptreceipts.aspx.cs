@@ -53,8 +53,8 @@ public partial class rptreceipts : System.Web.UI.Page
                 strHTML.Append("</tr>");
 
                 int slno = 1;
-                int totalCash = 0;
-                int totalDD = 0;
+                double totalCash = 0;
+                double totalDD = 0;
                 // The filter leaves out any receipt number starting with S or C and sorts by
                 // ReceiptNo as a string, so for example "10" sorts before "9".
                 DataRow[] drReceipts = dtReceipts.Select("ReceiptNo Not Like 'S%' And ReceiptNo Not Like 'C%'", "ReceiptNo");
@@ -69,11 +69,8 @@ public partial class rptreceipts : System.Web.UI.Page
                     strHTML.Append("<td align='right'>" + String.Format("{0:0,0.00}", dr["CashAmt"]));
                     strHTML.Append("<td align='right'>" + String.Format("{0:0,0.00}", dr["DDAmt"]));
                     strHTML.Append("</tr>");
-                    // Amounts are shown with two decimals but are totalled through
-                    // Convert.ToInt32, which rounds each value to the nearest even integer. For
-                    // example, 12.50 adds 12 and 13.50 adds 14.
-                    totalCash += Convert.ToInt32(dr["CashAmt"]);
-                    totalDD += Convert.ToInt32(dr["DDAmt"]);
+                    totalCash += Convert.ToDouble(dr["CashAmt"]);
+                    totalDD += Convert.ToDouble(dr["DDAmt"]);
                     slno++;
                 }
                 strHTML.Append("<tr class='reportHeading1'><td colspan='4' align='right'>Sub Total</td>");
@@ -87,8 +84,8 @@ public partial class rptreceipts : System.Web.UI.Page
                 {
                     strHTML.Append("<tr><td colspan='6'>&nbsp;</td></tr>");
 
-                    int subTotalCash = 0;
-                    int subTotalDD = 0;
+                    double subTotalCash = 0;
+                    double subTotalDD = 0;
                     foreach (DataRow dr in drReceipts)
                     {
                         strHTML.Append("<tr class='reportData1' align='left'>");
@@ -99,12 +96,12 @@ public partial class rptreceipts : System.Web.UI.Page
                         strHTML.Append("<td align='right'>" + String.Format("{0:0,0.00}", dr["CashAmt"]));
                         strHTML.Append("<td align='right'>" + String.Format("{0:0,0.00}", dr["DDAmt"]));
                         strHTML.Append("</tr>");
-                        subTotalCash += Convert.ToInt32(dr["CashAmt"]);
-                        subTotalDD += Convert.ToInt32(dr["DDAmt"]);
+                        subTotalCash += Convert.ToDouble(dr["CashAmt"]);
+                        subTotalDD += Convert.ToDouble(dr["DDAmt"]);
                         // The S-block amounts go into the block subtotal and also into the running
                         // totals, so the Grand Total includes both blocks.
-                        totalCash += Convert.ToInt32(dr["CashAmt"]);
-                        totalDD += Convert.ToInt32(dr["DDAmt"]);
+                        totalCash += Convert.ToDouble(dr["CashAmt"]);
+                        totalDD += Convert.ToDouble(dr["DDAmt"]);
                         slno++;
                     }
                     strHTML.Append("<tr class='reportHeading1'><td colspan='4' align='right'>Sub Total</td>");
@@ -299,8 +296,8 @@ public partial class rptreceipts : System.Web.UI.Page
                 strHTML.Append("</tr>");
 
                 int slno = 1;
-                int totalCash = 0;
-                int totalDD = 0;
+                double totalCash = 0;
+                double totalDD = 0;
                 // A receipt starting with S but not SCH falls in this first block here, whereas
                 // ShowReceipts_Old puts it in the special block.
                 DataRow[] drReceipts = dtReceipts.Select("ReceiptNo Not Like 'SCH%' And ReceiptNo Not Like 'C%'", "ReceiptNo");
@@ -318,8 +315,8 @@ public partial class rptreceipts : System.Web.UI.Page
                     // name is empty.
                     strHTML.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["empname"].ToString() != String.Empty ? dr["empname"].ToString() : dr["relievedemployee"].ToString()) + "</td>");
                     strHTML.Append("</tr>");
-                    totalCash += Convert.ToInt32(dr["CashAmt"]);
-                    totalDD += Convert.ToInt32(dr["DDAmt"]);
+                    totalCash += Convert.ToDouble(dr["CashAmt"]);
+                    totalDD += Convert.ToDouble(dr["DDAmt"]);
                     slno++;
                 }
                 // The subtotal row is skipped when both sums are zero or less, so a day with only
@@ -341,8 +338,8 @@ public partial class rptreceipts : System.Web.UI.Page
                     // The spacer spans 6 columns even though this table has 7.
                     strHTML.Append("<tr><td colspan='6'>&nbsp;</td></tr>");
 
-                    int subTotalCash = 0;
-                    int subTotalDD = 0;
+                    double subTotalCash = 0;
+                    double subTotalDD = 0;
                     foreach (DataRow dr in drReceipts)
                     {
                         strHTML.Append("<tr >");
@@ -354,10 +351,10 @@ public partial class rptreceipts : System.Web.UI.Page
                         strHTML.Append("<td align='right' class='cellBorder'>" + String.Format("{0:0,0.00}", dr["DDAmt"]));
                         strHTML.Append("<td class='cellBorder' align='left'>" + HttpUtility.HtmlEncode(dr["empname"].ToString() != String.Empty ? dr["empname"].ToString() : dr["relievedemployee"].ToString()) + "</td>");
                         strHTML.Append("</tr>");
-                        subTotalCash += Convert.ToInt32(dr["CashAmt"]);
-                        subTotalDD += Convert.ToInt32(dr["DDAmt"]);
-                        totalCash += Convert.ToInt32(dr["CashAmt"]);
-                        totalDD += Convert.ToInt32(dr["DDAmt"]);
+                        subTotalCash += Convert.ToDouble(dr["CashAmt"]);
+                        subTotalDD += Convert.ToDouble(dr["DDAmt"]);
+                        totalCash += Convert.ToDouble(dr["CashAmt"]);
+                        totalDD += Convert.ToDouble(dr["DDAmt"]);
                         slno++;
                     }
                     if (subTotalCash > 0 || subTotalDD > 0)

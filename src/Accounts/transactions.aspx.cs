@@ -5,6 +5,7 @@ using Ajax;
 using NsCAPDAL;
 using System;
 using System.Web.UI;
+using System.Web;
 
 public partial class Accounts_transactions : System.Web.UI.Page
 {
@@ -82,12 +83,12 @@ public partial class Accounts_transactions : System.Web.UI.Page
                     bHideEdit = true;
                 }
                 html.Append("<tr id='trow" + i + "' " + className + "><td>" + i + "</td>");
-                html.Append("<td align='left' name='head'>" + dr["Head"].ToString() + "</td>");
-                html.Append("<td align='left' name='receiptno'>" + dr["ReceiptNo"].ToString() + "</td>");
-                html.Append("<td align='left' name='transby' id='tdTrans_" + i + "'>" + dr["TransBy"].ToString() + "</td>");
+                html.Append("<td align='left' name='head'>" + HttpUtility.HtmlEncode(dr["Head"].ToString()) + "</td>");
+                html.Append("<td align='left' name='receiptno'>" + HttpUtility.HtmlEncode(dr["ReceiptNo"].ToString()) + "</td>");
+                html.Append("<td align='left' name='transby' id='tdTrans_" + i + "'>" + HttpUtility.HtmlEncode(dr["TransBy"].ToString()) + "</td>");
                 html.Append("<td align='right' name='amount' id='tdAmount_" + i + "' title='" + dAmount + "'>" + dAmount.ToString("#.00") + "</td>");
                 html.Append("<td align='left' id='tdMode_" + i + "' name='pmode' title='" + dr["paymentmethod"].ToString() + "'>" + dr["PayMode"].ToString() + "</td>");
-                html.Append("<td align='left' name='narration' id='tdNarration_" + i + "'>" + dr["Narration"].ToString() + "</td>");
+                html.Append("<td align='left' name='narration' id='tdNarration_" + i + "'>" + HttpUtility.HtmlEncode(dr["Narration"].ToString()) + "</td>");
                 html.Append("<td align='left' name='tdate' id='tdDop_" + i + "' >" + dr["RecDate"].ToString() + "</td>");
                 if (!bHideEdit)
                 {
@@ -100,14 +101,14 @@ public partial class Accounts_transactions : System.Web.UI.Page
                 }
                 else
                 {
-                    html.Append("<td><span title='You can edit counciling entry screen'>-</span</td>");
+                    html.Append("<td><span title='You can edit counciling entry screen'>-</span></td>");
                     html.Append("<td><span title='You can delete counciling entry screen'>-</span></td>");
                 }
                 html.Append("<td style='display:none' name='slno' id='tdSlNo_" + i + "'>" + dr["SlNo"].ToString() + "</td>");
                 html.Append("<td style='display:none' name='refno'>" + dr["RefNo"].ToString() + "</td>");
                 html.Append("<td style='display:none' name='bankid'>" + dr["BankId"].ToString() + "</td>");
-                html.Append("<td style='display:none' name='branch'>" + dr["Branch"].ToString() + "</td>");
-                html.Append("<td style='display:none' name='ddno'>" + dr["DDNo"].ToString() + "</td>");
+                html.Append("<td style='display:none' name='branch'>" + HttpUtility.HtmlEncode(dr["Branch"].ToString()) + "</td>");
+                html.Append("<td style='display:none' name='ddno'>" + HttpUtility.HtmlEncode(dr["DDNo"].ToString()) + "</td>");
                 html.Append("<td style='display:none' name='dddate'>" + dr["DDDate"].ToString() + "</td>");
                 html.Append("</tr>");
                 i = i + 1;
@@ -129,7 +130,9 @@ public partial class Accounts_transactions : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
     public string UpdateAccountReceipt(int SerialNo, string RefNo, string Amount, string TransDate, string Paymethod, int BankId, string DDNo, string Branch, string DDDate, string Narration, string updatereason)
     {
-        int iLoginUserId = Convert.ToInt16(Session["UserId"]);
+        int iLoginUserId = Convert.ToInt32(Session["UserId"]);
+        if (iLoginUserId <= 0)
+            return "SE";//Session expired
         objAdmin = new CAPAdminDAL();
         TransDate = General.DateConversion(TransDate);
         if (DDDate != "")
@@ -144,11 +147,11 @@ public partial class Accounts_transactions : System.Web.UI.Page
         iStudentId = int.Parse(arrRefNos[0]);
         if (strTableName == "L")
         {
-            strTableName += arrRefNos[1];
+            strTableName += arrRefNos.Length > 1 ? arrRefNos[1] : "1";
         }
         else if (strTableName == "F")
         {
-            iFineId = int.Parse(arrRefNos[1]);
+            iFineId = arrRefNos.Length > 1 ? int.Parse(arrRefNos[1]) : 1;//Attendance Fine is 1
         }
         return objAdmin.UpdateAccountReceipt(SerialNo, iStudentId, double.Parse(Amount), TransDate, Paymethod, BankId, DDNo, Branch, DDDate, Narration, iFineId, strTableName, iLoginUserId, updatereason);
     }
@@ -170,7 +173,7 @@ public partial class Accounts_transactions : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
     public string DeleteAccountReceipt(int SerialNo, string RefNo, string deletereason)
     {
-        int loginUserId = Convert.ToInt16(Session["UserId"]);
+        int loginUserId = Convert.ToInt32(Session["UserId"]);
         if (loginUserId > 0)
         {
             string strTableName = RefNo.Substring(0, 1);
@@ -206,7 +209,9 @@ public partial class Accounts_transactions : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
     public string DeleteAccountExpenditure(int SerialNo, string RefNo)
     {
-        int loginUserId = Convert.ToInt16(Session["UserId"]);
+        int loginUserId = Convert.ToInt32(Session["UserId"]);
+        if (loginUserId <= 0)
+            return "SE";//Session expired
         char TransType = Convert.ToChar(RefNo.Substring(0, 1));
         int payid = int.Parse(RefNo.Substring(1));
         objAdmin = new CAPAdminDAL();
@@ -215,7 +220,7 @@ public partial class Accounts_transactions : System.Web.UI.Page
     }
 
     [AjaxMethod]
-    public string VoucherPrint(int slNo,string dop,string paidTo,string narration,int amount,string payMethod,string voucherno)
+    public string VoucherPrint(int slNo,string dop,string paidTo,string narration,double amount,string payMethod,string voucherno)
     {
         General gn = new General();
 

@@ -110,7 +110,7 @@ function _onDeleteClick(slNo, refNo) {
 
 function onVoucherPrintClick(i) {
     Accounts_transactions.VoucherPrint(parseInt($("#tdSlNo_" + i).text()), $("#tdDop_" + i).text(), $("#tdTrans_" + i).text(),
-        $("#tdNarration_" + i).text(), Math.round(parseFloat($("#tdAmount_" + i).attr("title"))), $("#tdMode_" + i).attr("title"),
+        $("#tdNarration_" + i).text(), parseFloat($("#tdAmount_" + i).attr("title")), $("#tdMode_" + i).attr("title"),
         $("#trow" + i).children("td[name=receiptno]").text(), function (res) {
             $("#divEdit").hide();
             $("#divVoucher").html((res.error || res.value) + "<br/><input type='button' value='Print' class='buttonStyle' onclick='PrintReport()'/> " +

@@ -53,9 +53,9 @@ public partial class Accounts_transfer : System.Web.UI.Page
         {
             DataRow dr1 = ds.Tables[1].Rows[0];
             sbTable.Append("<table class='popupTable' cellspacing='0' cellpadding='2' width='75%'>");
-            sbTable.Append("<tr><td style='width:40%' align='right'>Student Name</td><td style='width:1%'>:</td><td align='left'>"+dr1["StudentName"].ToString()+"</td></tr>");
-            sbTable.Append("<tr><td align='right'>Branch</td><td>:</td><td align='left'>"+dr1["Branch"].ToString()+"</td></tr>");
-            sbTable.Append("<tr><td align='right'>Semester</td><td>:</td><td align='left'>"+dr1["Semester"].ToString()+"</td></tr>");
+            sbTable.Append("<tr><td style='width:40%' align='right'>Student Name</td><td style='width:1%'>:</td><td align='left'>"+HttpUtility.HtmlEncode(dr1["StudentName"].ToString())+"</td></tr>");
+            sbTable.Append("<tr><td align='right'>Branch</td><td>:</td><td align='left'>"+HttpUtility.HtmlEncode(dr1["Branch"].ToString())+"</td></tr>");
+            sbTable.Append("<tr><td align='right'>Semester</td><td>:</td><td align='left'>"+HttpUtility.HtmlEncode(dr1["Semester"].ToString())+"</td></tr>");
             sbTable.Append("</tr>");
             sbTable.Append("</table><br/>");
             sbTable.Append("<table class='popupTable' cellspacing='0' cellpadding='2' width='90%' id='tblPayments' title='"+dr1["StudentId"].ToString()+"'>");
@@ -145,7 +145,7 @@ public partial class Accounts_transfer : System.Web.UI.Page
     [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
     public string AmountRefund(string rollNo,double amount,string strSlno,int studentId,string strAmounts,int[] arrFeeId,int[] arrYearId,string[] arrNarration,string PMode,string ChqNo,int BankId,string RefundDate,string ChqDate,string Narration)
     {
-        int userId = Convert.ToInt16(Session["UserId"]);
+        int userId = Convert.ToInt32(Session["UserId"]);
         CAPStoresDAL objStore = new CAPStoresDAL();
         StringBuilder sbSQL = new StringBuilder();
         string[] arrSlno = strSlno.Split(new char[] { ',' });

@@ -69,8 +69,8 @@ namespace NsCAPDAL
         // employees table holds every employee, relieved ones too, so empname names them all.
         private const string DayReceipts = @"select r.receiptno, min(r.slno) firstslno, max(s.rollno) rollno,
                 coalesce(max(s.studentname), max(r.receivedfrom)) studentname,
-                cast(round(sum(case when r.paymentmethod = 'CA' then r.amount else 0 end)) as int) cashamt,
-                cast(round(sum(case when r.paymentmethod <> 'CA' then r.amount else 0 end)) as int) ddamt,
+                sum(case when r.paymentmethod = 'CA' then r.amount else 0 end) cashamt,
+                sum(case when r.paymentmethod <> 'CA' then r.amount else 0 end) ddamt,
                 coalesce(max(e.employeename), '') empname, cast('' as text) relievedemployee
             from tblaccreceipts r left join tblstudents s on s.studentid = r.studentid
                 left join tblemployees e on e.employeeid = r.insertedby
