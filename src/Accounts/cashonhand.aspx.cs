@@ -1,7 +1,11 @@
 using System;
 using System.Linq;
 using System.Web;
+using System.Web.Security;
 using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
 using System.Text;
 using Ajax;
 using System.Data;
