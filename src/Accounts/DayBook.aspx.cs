@@ -41,10 +41,10 @@ public partial class Accounts_DayBook : System.Web.UI.Page
             }
             sb.Append("</select>");
             divHeads.InnerHtml = sb.ToString();
-            HtmlGenericControl MyForm = (HtmlGenericControl)(Master.FindControl("MasterBody"));
-            if (MyForm != null)
+            HtmlGenericControl body = (HtmlGenericControl)Master.FindControl("MasterBody");
+            if (body != null)
             {
-                MyForm.Attributes.Add("onload", "onBodyLoad();");
+                body.Attributes.Add("onload", "onBodyLoad();");
             }
         }
     }
@@ -107,7 +107,7 @@ public partial class Accounts_DayBook : System.Web.UI.Page
             int colcount,i;
                 double TotalAmt=0;
                 int j;
-            int talStart = 1;
+            int slNo = 1;
             if (HeadId > 0)
             {
                 if (dtCredits.Rows.Count > 0 || dtDebits.Rows.Count > 0)
@@ -186,7 +186,7 @@ public partial class Accounts_DayBook : System.Web.UI.Page
                 strBuild.Append("<tr class='reportHeading2WithBackground'>");
                 strBuild.Append("<td>Sl.No</td><td align='left'>Particulars</td><td align='right'>Opening Balance</td><td align='right'>Credit</td><td align='right'>Debit</td><td align='right'>Closing Balance</td>");
                 TotalAmt = 0;
-                talStart = 1;
+                slNo = 1;
                 for (j = 0; j < ArrHeadId.Length; j++)
                 {
                     object OpCredit = dtCredits.Compute("Sum(Amount)", "HeadId=" + ArrHeadId[j]);
@@ -199,7 +199,7 @@ public partial class Accounts_DayBook : System.Web.UI.Page
                     }
                     TotalAmt += OpAmount;
                     strBuild.Append("<tr>");
-                    strBuild.Append("<td class='cellBorder'>" + talStart + "</td>");
+                    strBuild.Append("<td class='cellBorder'>" + slNo + "</td>");
                     strBuild.Append("<td class='cellBorder' align='left'>" + ArrHeadName[j] + "</td>");
                     strBuild.Append("<td class='cellBorder' align='right'>" + string.Format("{0:0,0.00}", OpAmount) + "</td>");
                     strBuild.Append("<td class='cellBorder' align='right'>&nbsp;<span class='spanLink' onclick=\"onShowClick(true," + ArrHeadId[j] + ",'" + ArrHeadName[j] + "',true,false)\"><u>" + string.Format("{0:0,0.00}", OpCredit) + "</u></span></td>");
@@ -216,7 +216,7 @@ public partial class Accounts_DayBook : System.Web.UI.Page
                     }
                     strBuild.Append("<td class='cellBorder' align='right'>" + string.Format("{0:0,0.00}", OpAmount) + "</td>");
                     strBuild.Append("</tr>");
-                    talStart++;
+                    slNo++;
                 }
                 strBuild.Append("<tr class='reportHeading2WithBackground'>");
                 strBuild.Append("<td colspan='2' align='right'>Grand Total</td>");

@@ -39,9 +39,9 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
         StringBuilder htmlReport = new StringBuilder();
         objAdmin = new CAPAdminDAL();
         double amountPerDay=0.0;
-        int iRollNosGenerated = 0;
+        int iDueDay = 0;
         string strError = "";
-        DataSet ds = objAdmin.GetAbsenteesOnDay(courseId, branchId, semesterId, section, month, year, out amountPerDay, out strError, strMonth,out iRollNosGenerated);
+        DataSet ds = objAdmin.GetAbsenteesOnDay(courseId, branchId, semesterId, section, month, year, out amountPerDay, out strError, strMonth,out iDueDay);
         if (strError == "")
         {
             if (ds != null && ds.Tables.Count == 4)
@@ -50,10 +50,10 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
                 DataTable dtAbsentDates = ds.Tables[1];
                 DataTable dtSchedule = ds.Tables[2];
                 DataTable dtFineStudent = ds.Tables[3];
-                DateTime dtMonth = new DateTime();
-                if (iRollNosGenerated > 0)
+                DateTime dueDate = new DateTime();
+                if (iDueDay > 0)
                 {
-                    dtMonth = DateTime.Parse(iRollNosGenerated + "/" + strMonth + "/" + year).AddMonths(1);
+                    dueDate = DateTime.Parse(iDueDay + "/" + strMonth + "/" + year).AddMonths(1);
                 }
                 char operationType='I';//indicates insert
                 if (dtFineStudent.Rows.Count > 0)//already records present for this year
@@ -86,7 +86,7 @@ public partial class Accounts_attendancefine : System.Web.UI.Page
 
                             DateTime DaysBase = new DateTime(year, month, 1);
                             int noOfDaysInMonth = System.DateTime.DaysInMonth(year, month);
-                            html.Append("<table width='90%' class='popupTable' cellpadding='2' cellspacing='0' id='tblStudents' title='" + (iRollNosGenerated > 0 ? dtMonth.ToString("dd-MMM-yyyy") : "") + "'>");
+                            html.Append("<table width='90%' class='popupTable' cellpadding='2' cellspacing='0' id='tblStudents' title='" + (iDueDay > 0 ? dueDate.ToString("dd-MMM-yyyy") : "") + "'>");
                             html.Append("<tr class='gvHeaderStyle' align='left'>");
                             html.Append("<td >Sl.No</td>");
                             html.Append("<td >Roll.No</td>");

@@ -49,18 +49,18 @@ public partial class Accounts_examfee : System.Web.UI.Page
                 strHtml.Append("<td style='width:15%' align='right'>Fine.Amount</td>");
                 strHtml.Append("<td style='width:15%' align='right'>Total Amount</td>");
                 double grdTot = 0;
-                foreach (DataRow reader in dt.Rows)
+                foreach (DataRow dr in dt.Rows)
                 {
                     strHtml.Append("<tr>");
-                    strHtml.Append("<td><input type='checkbox' id='chk" + reader["SemesterId"].ToString() + "' checked='checked' onclick='_onCheckBoxClick(this)' title='" + reader["SemesterId"].ToString() + "'/></td>");
-                    strHtml.Append("<td align='left'>" + reader["SemesterName"].ToString() + "</td>");
-                    strHtml.Append("<td align='left'>" + reader["DOR"].ToString() + "</td>");
-                    double regAmt = Convert.ToDouble(reader["RegAmount"]);
-                    double fineAmt = Convert.ToDouble(reader["Fine"]);
+                    strHtml.Append("<td><input type='checkbox' id='chk" + dr["SemesterId"].ToString() + "' checked='checked' onclick='_onCheckBoxClick(this)' title='" + dr["SemesterId"].ToString() + "'/></td>");
+                    strHtml.Append("<td align='left'>" + dr["SemesterName"].ToString() + "</td>");
+                    strHtml.Append("<td align='left'>" + dr["DOR"].ToString() + "</td>");
+                    double regAmt = Convert.ToDouble(dr["RegAmount"]);
+                    double fineAmt = Convert.ToDouble(dr["Fine"]);
                     strHtml.Append("<td align='right'>" + regAmt.ToString("#.00") + "</td>");
                     strHtml.Append("<td align='right'>" + fineAmt.ToString("#.00") + "</td>");
                     regAmt = regAmt + fineAmt;
-                    strHtml.Append("<td align='right' id='td" + reader["SemesterId"].ToString() + "'>" + regAmt.ToString("#.00") + "</td>");
+                    strHtml.Append("<td align='right' id='td" + dr["SemesterId"].ToString() + "'>" + regAmt.ToString("#.00") + "</td>");
 
                     strHtml.Append("</tr>");
                     grdTot = grdTot + regAmt;

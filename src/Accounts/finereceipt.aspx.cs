@@ -35,12 +35,12 @@ public partial class Accounts_finereceipt : System.Web.UI.Page
         DataSet dsFine = objAdmin.GetStudentAttendanceFine(rollNo, ref errorMsg);
         if (errorMsg == "")
         {
-            DataTable dtOrderDetails = dsFine.Tables[0];
+            DataTable dtStudent = dsFine.Tables[0];
             DataTable dtMonthYear = dsFine.Tables[1];
 
             strHTML.Append("<table width='75%' class='popupTable'>");
 
-            DataRow row = dtOrderDetails.Rows[0];
+            DataRow row = dtStudent.Rows[0];
             strHTML.Append("<tr><td style='width:35%' align='right'>Name</td><td style='width:1%'>:</td>" +
                                 "<td align='left'><span id='spnName'>" + HttpUtility.HtmlEncode(row["StudentName"].ToString()) + "</span></td></tr>" +
                             "<tr><td align='right'>Branch</td><td>:</td>" +

@@ -72,16 +72,16 @@ public partial class Accounts_revenueheadgroups : System.Web.UI.Page, System.Web
     {
         StringBuilder sbCached = new StringBuilder();
         objDAL = new CAPStoresDAL();
-        DataTable dtRHeadGroups = objDAL.GetRevenueAllHeads();
+        DataTable dtHeads = objDAL.GetRevenueAllHeads();
 
         // A null table is reported as an error. An empty table is reported as having no heads.
-        if (dtRHeadGroups != null)
+        if (dtHeads != null)
         {
-            if (dtRHeadGroups.Rows.Count > 0)
+            if (dtHeads.Rows.Count > 0)
             {
                 sbCached.Append("<div style='height:200px;overflow-y:scroll'>");
                 sbCached.Append("<table class='popupTable' cellpadding='2' cellspacing='0' id='tblHeads'>");
-                foreach (DataRow dr in dtRHeadGroups.Rows)
+                foreach (DataRow dr in dtHeads.Rows)
                 {
                     sbCached.Append("<tr>");
                     sbCached.Append("<td>");
