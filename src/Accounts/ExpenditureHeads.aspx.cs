@@ -27,8 +27,7 @@ public class Trnsport_ExpenditureHeads : System.Web.UI.Page, System.Web.SessionS
     public string insUpdExpenditure(string mode, int expId, string expediture)
     {
         expediture = General.ToProperCase(expediture);
-        string message = dal.InsertUpdateAccExpenditureHead(char.Parse(mode), expId, expediture);
-        return message;
+        return dal.InsertUpdateAccExpenditureHead(char.Parse(mode), expId, expediture);
     }
 
     /// <summary>
@@ -94,7 +93,6 @@ public class Trnsport_ExpenditureHeads : System.Web.UI.Page, System.Web.SessionS
     [Ajax.AjaxMethod]
     public string DelExpenditure(int expid)
     {
-        string message = dal.DeleteAccExpenditureHead(expid);
-        return message;
+        return dal.DeleteAccExpenditureHead(expid);
     }
 }

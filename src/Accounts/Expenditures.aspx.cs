@@ -19,14 +19,12 @@ public partial class Accounts_Expenditures : System.Web.UI.Page
         {
             ddlExpHead.DataTextField = "ExpenditureName";
             ddlExpHead.DataValueField = "ExpenditureID";
-            DataTable dt = sdal.GetAccExpenditureHeads();
-            ddlExpHead.DataSource = dt;
+            ddlExpHead.DataSource = sdal.GetAccExpenditureHeads();
             ddlExpHead.DataBind();
 
             drpBank.DataTextField = "BankName";
             drpBank.DataValueField = "AccNo";
-            DataTable dttt = sdal.GetCollegeBanks();
-            drpBank.DataSource = dttt;
+            drpBank.DataSource = sdal.GetCollegeBanks();
             drpBank.DataBind();
             drpBank.Items.Insert(0, new ListItem("Select Account", "-1"));
 

@@ -18,7 +18,6 @@ public partial class journal : System.Web.UI.Page
     public string savJournal(string transType, string TransName, string TransDate, int Amount, string Narration)
     {
         CAPEmpDAL cdal = new CAPEmpDAL();
-        string res = cdal.InsertAccountTransaction(Char.Parse(transType), TransName, General.DateConversion(TransDate), Amount, Narration); 
-        return res;
+        return cdal.InsertAccountTransaction(Char.Parse(transType), TransName, General.DateConversion(TransDate), Amount, Narration); 
     }
 }

@@ -19,15 +19,15 @@ public partial class Accounts_PODetails : System.Web.UI.Page, System.Web.Session
     {
         // BType must be exactly one character, otherwise char.Parse throws. Digits and other
         // non-letters render nothing.
-        char bType = char.Parse(Request.QueryString["BType"].ToString());
+        char bType = char.Parse(Request.QueryString["BType"]);
 
-        DataTable dtTemp = new DataTable();
+        DataTable dtTemp;
 
         if (char.IsLetter(bType))
         {
             StringBuilder sbCached = new StringBuilder();
             // The poid is read only for letter types and must be an integer.
-            int poId = int.Parse(Request.QueryString["poid"].ToString());
+            int poId = int.Parse(Request.QueryString["poid"]);
             if (bType == 'L')
             {
                 CAPEmpDAL objDAL = new CAPEmpDAL();

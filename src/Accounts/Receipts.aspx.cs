@@ -29,8 +29,7 @@ public partial class Accounts_Receipts : System.Web.UI.Page
             
             drpBank.DataTextField = "BankName";
             drpBank.DataValueField = "BankID";
-            DataTable dt = sdal.GetBanks();
-            drpBank.DataSource = dt;
+            drpBank.DataSource = sdal.GetBanks();
             drpBank.DataBind();
             drpBank.Items.Insert(0, new ListItem("Select Bank", "-1"));
         }

@@ -26,9 +26,7 @@ public partial class Accounts_RevenueHeads : System.Web.UI.Page, System.Web.Sess
     {
         revenue = General.ToProperCase(revenue); 
         char insupd = (revId == 0 ? 'I' : 'U');
-        string res = "";
-        res = dal.InsertUpdateRevenueHead(insupd, revId, revenue, char.Parse(headType), accountno, displayorder);
-        return res;
+        return dal.InsertUpdateRevenueHead(insupd, revId, revenue, char.Parse(headType), accountno, displayorder);
     }
 
   [AjaxMethod]
@@ -37,8 +35,7 @@ public partial class Accounts_RevenueHeads : System.Web.UI.Page, System.Web.Sess
         try
         {
             StringBuilder strb = new StringBuilder();         
-            DataTable dtReveune = new DataTable();
-            dtReveune = dal.GetRevenueAllHeads();
+            DataTable dtReveune = dal.GetRevenueAllHeads();
             if (allownew)
             {
                 strb.Append("<table cellpadding='2' width=85%' cellspacing='0' >");
@@ -87,22 +84,18 @@ public partial class Accounts_RevenueHeads : System.Web.UI.Page, System.Web.Sess
             {
                 strb.Append("<span class='subMainHead'>No Revenues types</span>");
             }
-           string  adminHtml = strb.ToString();
-            return adminHtml;
+            return strb.ToString();
         }
         catch (Exception ex)
         {
-            string err = "<p style='color:Red;font-weight:bold'>" + HttpUtility.HtmlEncode(ex.Message) + "</p>";
-            return err;
+            return "<p style='color:Red;font-weight:bold'>" + HttpUtility.HtmlEncode(ex.Message) + "</p>";
         }
     }
 
   [AjaxMethod]
   public string DelRevenue(int revid)
   {
-      string res = "";
-      res = dal.DeleteRevenueHead(revid);
-      return res;
+      return dal.DeleteRevenueHead(revid);
   }
 
   }

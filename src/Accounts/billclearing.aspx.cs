@@ -32,8 +32,7 @@ public class billclearing : System.Web.UI.Page
         CAPStoresDAL objSDal = new CAPStoresDAL();
         drpBank.DataTextField = "BankName";
         drpBank.DataValueField = "AccNo";
-        DataTable dt = objSDal.GetCollegeBanks();
-        drpBank.DataSource = dt;
+        drpBank.DataSource = objSDal.GetCollegeBanks();
         drpBank.DataBind();
         drpBank.Items.Add(new ListItem("Select Bank", "-1"));
         objSDal.Dispose();
@@ -42,13 +41,12 @@ public class billclearing : System.Web.UI.Page
     public string getBills(string billtype, int deptId, bool AllowNew)
     {
         StringBuilder strBills = new StringBuilder();
-        DataTable dtBills = new DataTable();
         if (billtype == "S")
         {
             deptId = General.GetAdminDepartmentId();
         }
 
-        dtBills = empdal.GetUnClearedBills(char.Parse(billtype), deptId);
+        DataTable dtBills = empdal.GetUnClearedBills(char.Parse(billtype), deptId);
         if (dtBills != null)
         {
             if (dtBills.Rows.Count > 0)

@@ -66,9 +66,7 @@ public partial class Accounts_maprevenuehead : System.Web.UI.Page, System.Web.Se
             q1.Append("; Update tblRevenueHeads Set ParentId=" + primaryId + " Where RevenueId In(" + childIds.ToString() + ")");
         
         objStores = new CAPStoresDAL();
-        string result = objStores.MapRevenueHeads(q1.ToString());
-
-        return result;
+        return objStores.MapRevenueHeads(q1.ToString());
     }
     /// <summary>
     /// Fill the mapping info

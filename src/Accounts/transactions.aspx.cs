@@ -224,8 +224,7 @@ public partial class Accounts_transactions : System.Web.UI.Page
     {
         General gn = new General();
 
-        string html= gn.VoucherOnWhitePaper(slNo, dop, paidTo, narration, amount, payMethod,voucherno);
-        return html;
+        return gn.VoucherOnWhitePaper(slNo, dop, paidTo, narration, amount, payMethod,voucherno);
         
     }
 
